@@ -1,0 +1,873 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+using SelteTix;
+
+using WeifenLuo.WinFormsUI;
+
+using Nini;
+using Nini.Config;
+using Nini.Ini;
+
+using log4net;
+
+using GlacialComponents.Controls;
+using GlacialComponents.Controls.GlacialListView;
+using GlacialComponents.Controls.GLVCommon;
+
+namespace PELMENIX
+{
+    public partial class ScreensForm : DockContent
+    {
+        private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        public void SendAll()
+        {
+            if (!mainForm.IsOnline)
+            {
+                MessageBox.Show(Properties.Resources.DeviceNotConnected, mainForm.Text);
+                return;
+            }
+            
+            //send all
+            Helper.GetActiveProtocol().Suspend();
+            // The protocol stays paused while every control is copied into the screen values. It
+            // is resumed before the send dialog runs.
+            SyncInputControls(tabControlScreens, SyncDirection.FromControlToDevice);
+            Helper.GetActiveProtocol().Resume();
+            DeviceTasksForm form = new DeviceTasksForm(mainForm, DeviceTasksForm.DeviceOperation.SendAll, null);
+            form.ShowDialog();
+        }
+
+        public void ReceiveScreen()
+        {
+            // The client info tab is not a device screen and has nothing to receive.
+            if (tabControlScreens.SelectedTab == tabPageClientInfo)
+                return;
+
+            if (mainForm.IsSMS)
+            {
+                MessageBox.Show(Properties.Resources.NotSupportedOnSMS, mainForm.Text);
+                return;
+            }
+
+            if (!mainForm.IsOnline)
+            {
+                MessageBox.Show(Properties.Resources.DeviceNotConnected, mainForm.Text);
+                return;
+            }
+
+            //receive screen
+            DeviceTasksForm form = new DeviceTasksForm(mainForm, DeviceTasksForm.DeviceOperation.ReceiveScreen, DeviceScreen.GetScreen(tabControlScreens.SelectedTab.Text));
+            // Controls are refreshed only when the dialog ends with OK, so a cancelled or failed
+            // receive leaves the form as it was.
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                SyncInputControls(tabControlScreens.SelectedTab, SyncDirection.FromDeviceToControl);
+            }
+        }
+
+        public void ReceiveAll()
+        {
+            if (mainForm.IsSMS)
+            {
+                MessageBox.Show(Properties.Resources.NotSupportedOnSMS, mainForm.Text);
+                return;
+            }
+
+            if (!mainForm.IsOnline)
+            {
+                MessageBox.Show(Properties.Resources.DeviceNotConnected, mainForm.Text);
+                return;
+            }
+
+            //receive all 
+            DeviceTasksForm form = new DeviceTasksForm(mainForm, DeviceTasksForm.DeviceOperation.ReceiveAll, null);
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                SyncInputControls(tabControlScreens, SyncDirection.FromDeviceToControl);
+            }
+        }
+
+        public void ResetScreen()
+        {
+            if (tabControlScreens.SelectedTab == tabPageClientInfo)
+            {
+                mainForm.ResetClientInfo();
+                return;
+            }
+
+            if (tabControlScreens.SelectedTab == tabPageDiagnostics)
+            {
+                // Auto reset pedding faults
+                ResetDiagnostics();
+                return;
+            }
+            String screenName = tabControlScreens.SelectedTab.Text;
+            // The screen is reloaded from the active config file. When no config file is active,
+            // the default one is used.
+            DeviceScreen.GetScreen(screenName).Receive(mainForm.activeConfigFile == "" ? mainForm.defaultConfigFile : mainForm.activeConfigFile);
+            SyncInputControls(tabControlScreens.SelectedTab, SyncDirection.FromDeviceToControl);
+        }
+
+        public void ResetDiagnostics()
+        {
+            String screenName = tabPageDiagnostics.Text;
+            // Only the local diagnostics values are cleared here. Nothing is sent to the device.
+            DeviceScreen.GetScreen(screenName)["GETDIA"] = "P1A1B1S0E0I0000O0000C00/00/00,00:00";
+            DeviceScreen.GetScreen(screenName)["SFTR"] = "";
+            SyncInputControls(tabPageDiagnostics, SyncDirection.FromDeviceToControl);
+        }
+
+        private void OnResetEvents(object sender, EventArgs e)
+        {
+            // The sender's Tag names the command of the list box to clear.
+            String screen = ((Control)sender).Tag.ToString();
+            FlagCheckedListBox c = (FlagCheckedListBox)GetInputControlByCommand(tabControlScreens, screen);
+            c.EnumValue = PELMENIX_EVENT_BITS.Reset_All;
+            errorProvider1.SetError(c, "");
+        }
+
+        public void ResetFollowMeEvents()
+        {
+            glacialListView1.Init();
+        }
+
+        private void OnResetFollowMeEvents(object sender, EventArgs e)
+        {
+            ResetFollowMeEvents();
+        }
+
+        private void OnSetDeviceClock(object sender, EventArgs e)
+        {
+            // The clock is set only over a live non-SMS link. The reply is not checked.
+            if (mainForm.IsOnline && !mainForm.IsSMS)
+            {
+                Cursor = Cursors.WaitCursor;
+                IProtocol protocol = Helper.GetActiveProtocol();
+                // Two-digit day, month and year, then the 24-hour hour and minute. For example,
+                // 14:07 ends in ",14,07".
+                string val = dtDeviceClock.Value.ToString("dd/MM/yy,HH,mm");
+                string resVar;
+                protocol.ExecuteVar("CLK " + val, out resVar);
+                Cursor = Cursors.Default;
+            }
+            else
+            {
+                MessageBox.Show(Properties.Resources.DeviceNotConnected);
+            }
+        }
+
+        private void toolTip1_Popup(object sender, PopupEventArgs e)
+        {
+            Control_MouseEnter(e.AssociatedControl, new EventArgs());
+            // The balloon is suppressed and its text goes to the main form's help pane instead.
+            e.Cancel = true;
+        }
+
+        private void Control_MouseEnter(object sender, EventArgs e)
+        {
+            String helpText = "";
+
+            if (sender is ToolStripMenuItem)
+                helpText = ((ToolStripMenuItem)sender).ToolTipText;
+            else
+            {
+                // try setting the tooltip from Resource Properties.
+                object resTag = null;
+                // The inner boxes of an IP address control have no Tag of their own, so the
+                // parent's Tag is used.
+                if (((Control)sender).Parent is IPAddressControlLib.IPAddressControl)
+                    resTag = ((Control)sender).Parent.Tag;
+                else
+                    resTag = ((Control)sender).Tag;
+
+                if (resTag != null && resTag.ToString() != "") 
+                {
+                    // Tag holds a resource key. The plain tooltip text is used only when there is
+                    // no Tag.
+                    helpText = Properties.Resources.ResourceManager.GetString(resTag.ToString(), Properties.Resources.Culture);
+                }
+                else
+                {
+                    helpText = toolTip1.GetToolTip((Control)sender);
+                }
+            }
+            mainForm.SetControlHelpText(helpText);
+        }
+
+        private void Control_MouseLeave(object sender, EventArgs e)
+        {
+            mainForm.SetControlHelpText("");
+        }
+
+        public void CaptureScreen()
+        {
+            Graphics mygraphics = CreateGraphics();
+            Size s = Size;
+            memoryImage = new Bitmap(s.Width, s.Height, mygraphics);
+            Graphics memoryGraphics = Graphics.FromImage(memoryImage);
+            IntPtr dc1 = mygraphics.GetHdc();
+            IntPtr dc2 = memoryGraphics.GetHdc();
+            int width = tabControlScreens.SelectedTab.ClientRectangle.Width;
+            // Pixels are copied from the form's window on screen, so anything lying over the form
+            // is captured as well.
+            BitBlt(dc2, 0, 0, width, ClientRectangle.Height, dc1, 0, 0, 13369376);
+            mygraphics.ReleaseHdc(dc1);
+            memoryGraphics.ReleaseHdc(dc2);
+        }
+
+        private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            tabControlScreens.SelectedTab = tabControlScreens.TabPages[printPage];
+            // Lets the newly selected tab paint before it is captured.
+            Application.DoEvents();
+            CaptureScreen();
+            e.Graphics.DrawImage(memoryImage, 0, 0);
+            printPage++;
+            // Prints one landscape page per tab, in tab order.
+            e.HasMorePages = printPage < tabControlScreens.TabPages.Count;
+        }
+
+        private void printDocument1_QueryPageSettings(object sender, System.Drawing.Printing.QueryPageSettingsEventArgs e)
+        {
+            e.PageSettings.Landscape = true;
+        }
+
+        public void Print()
+        {
+            // The page counter must go back to 0 before every print, or later runs start at the
+            // wrong tab.
+            printPage = 0;
+            // These are hidden so they do not cover the form while each tab is captured.
+            mainForm.loggerForm.Hide();
+            mainForm.helpForm.Hide();
+            Image img = BackgroundImage;
+            Color bckClr = BackColor;
+            // The form is printed on a plain white background. The original look is put back after
+            // the print returns.
+            BackgroundImage = null;
+            BackColor = Color.White;
+
+            printDocument1.DocumentName = "RALNOTIX - PELMENIX";
+            printDocument1.Print();
+            BackgroundImage = img;
+            BackColor = bckClr;
+        }
+
+        public void PrintPreview()
+        {
+            printPage = 0;
+            mainForm.loggerForm.Hide();
+            mainForm.helpForm.Hide();
+            Image img = BackgroundImage;
+            Color bckClr = BackColor;
+            BackgroundImage = null;
+            BackColor = Color.White;
+
+            printDocument1.DocumentName = "RALNOTIX - PELMENIX";
+            printPreviewDialog1.Document = printDocument1;
+            printPreviewDialog1.ShowDialog();
+
+            BackgroundImage = img;
+            BackColor = bckClr;
+        }
+
+        private void OnStandardParameters(object sender, EventArgs e)
+        {
+            standardParametersPanel.Visible = true;
+            advancedParametersPanel.Visible = false;
+            standardParametersButton.Checked = true;
+            advancedParametersButton.Checked = false;
+        }
+
+        private void OnAdvancedParameters(object sender, EventArgs e)
+        {
+            standardParametersPanel.Visible = false;
+            advancedParametersPanel.Visible = true;
+            standardParametersButton.Checked = false;
+            advancedParametersButton.Checked = true;
+        }
+
+        private void numericUpDown_Leave(object sender, EventArgs e)
+        {
+            NumericUpDown u = (NumericUpDown)sender;
+
+            // After the user clears the box, Value keeps the last number but nothing is shown.
+            // This puts the number back on screen.
+            if (u.Text == "")
+            {
+                u.Text = u.Value.ToString();
+                u.Value = u.Value;
+                u.Invalidate();
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            IProtocol proto = Helper.GetActiveProtocol();
+            if (proto != null)
+            {
+                IniDocument langDef = new IniDocument("language.def", IniFileType.WindowsStyle);
+                IniConfigSource configSource = new IniConfigSource(langDef);
+                IConfig section = configSource.Configs["Portuguese"];
+                string resVar;
+                resVar = section.GetString("I1MS", "");
+
+                // UTF-8 text from the INI file is re-encoded as ISO-8859-1. Characters outside
+                // that set become '?'.
+                var s = System.Text.Encoding.Convert(System.Text.Encoding.UTF8, System.Text.Encoding.GetEncoding("ISO-8859-1"), System.Text.Encoding.UTF8.GetBytes(resVar));
+                resVar = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(s);
+
+                proto.SetVar("I1MS", resVar);
+                // The value is read back so the box shows what the device stored.
+                proto.GetVar("I1MS", out resVar);
+                textBox54.Text = resVar;          
+            }
+        }
+    }
+
+    /// <summary>
+    /// Dockable pane that shows help text for the control under the mouse. Closing it only hides
+    /// it.
+    /// </summary>
+    public class HelpForm : DockContent
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox textBox1;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HelpForm));
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.BackColor = System.Drawing.Color.Transparent;
+            this.label1.Name = "label1";
+            // 
+            // textBox1
+            // 
+            resources.ApplyResources(this.textBox1, "textBox1");
+            this.textBox1.BackColor = System.Drawing.Color.Azure;
+            this.textBox1.CausesValidation = false;
+            this.textBox1.Cursor = System.Windows.Forms.Cursors.Arrow;
+            this.textBox1.ForeColor = System.Drawing.Color.RoyalBlue;
+            this.textBox1.HideSelection = false;
+            this.textBox1.Name = "textBox1";
+            this.textBox1.ReadOnly = true;
+            // 
+            // HelpForm
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackgroundImage = global::PELMENIX.Properties.Resources.background;
+            this.CloseButton = false;
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.label1);
+            this.DockableAreas = WeifenLuo.WinFormsUI.DockAreas.Float | WeifenLuo.WinFormsUI.DockAreas.DockBottom;
+            this.HideOnClose = true;
+            this.Name = "HelpForm";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        public HelpForm()
+        {
+            InitializeComponent();
+        }
+
+        public void SetText(String text)
+        {
+            this.textBox1.Text = text;
+        }
+    }
+
+    class FollowMeEventsListView : GlacialComponents.Controls.GlacialListView.GlacialListView
+    {
+        private bool isSyncOrInit = false;
+
+        /// <summary>
+        /// Four voice slots (V1 to V4) and eight destinations (F1 to F8), each kept for events and
+        /// for restores.
+        /// </summary>
+        public PELMENIX_EVENT_BITS[] followMeVoiceBits = new PELMENIX_EVENT_BITS[4];
+        public PELMENIX_EVENT_BITS[] followMeEventBits = new PELMENIX_EVENT_BITS[8];
+        public PELMENIX_EVENT_BITS[] followMeRestoreBits = new PELMENIX_EVENT_BITS[8];
+        public String[] events = Enum.GetNames(typeof(PELMENIX_EVENT));
+
+        public FollowMeEventsListView()
+        {
+            this.EmbeddedControlShow += new GLVBeforeEditEventHandlerDelegate(EmbeddedControlShow_Handler);
+        }
+
+        public void EnableInput3(bool enable)
+        {
+            foreach (GLVItem item in this.Items)
+            {
+                if (item.Tag != null)
+                {
+                    // Rows are told apart only by the resource text for "Restore" in their label.
+                    // Tag holds the same event bit on both kinds of row.
+                    bool isRestore = item.Text.Contains(Properties.Resources._Restore);
+                    PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+
+                    if (evBit == PELMENIX_EVENT_BITS.Input_3)
+                    {
+                        foreach (GLVSubItem subItem in item.SubItems)
+                        {
+                            // On restore rows the voice cell stays disabled whatever the input
+                            // state. All other cells follow enable.
+                            if ((item.SubItems[1] == subItem) && (isRestore != false))
+                            {
+                                subItem.DisableEmbeddedControl = true;
+                            }
+                            else
+                            {
+                                subItem.DisableCheckbox = !enable;
+                                subItem.DisableEmbeddedControl = !enable;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        public void EnableInput4(bool enable)
+        {
+            foreach (GLVItem item in this.Items)
+            {
+                if (item.Tag != null)
+                {
+                    bool isRestore = item.Text.Contains(Properties.Resources._Restore);
+                    PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+
+                    if (evBit == PELMENIX_EVENT_BITS.Input_4)
+                    {
+                        foreach (GLVSubItem subItem in item.SubItems)
+                        {
+                            if ((item.SubItems[1] == subItem) && (isRestore != false))
+                            {
+                                subItem.DisableEmbeddedControl = true;
+                            }
+                            else
+                            {
+                                subItem.DisableCheckbox = !enable;
+                                subItem.DisableEmbeddedControl = !enable;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        #region Component Designer generated code
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FollowMeEventsListView
+            // 
+            this.ResumeLayout(false);
+        }
+        #endregion
+
+        /// <summary>
+        /// Column 0 is the event name, column 1 the voice combo, and columns 2 to 9 are
+        /// destinations 1 to 8. There is one event row and one restore row per bit allowed by the
+        /// filters.
+        /// </summary>
+        public void Init()
+        {
+            isSyncOrInit = true;
+
+            Items.Clear();
+            Columns.Clear();
+
+            GLVColumn column = null;
+
+            column = Columns.Add(Properties.Resources.Events);
+            column.SortType = SortTypes.None;
+            column.Width = 170;
+
+            column = Columns.Add(Properties.Resources.VoiceMessages);
+            column.SortType = SortTypes.None;
+            column.EmbeddedControlType = GEmbeddedControlTypes.ComboBox;
+            column.EmbeddedDisplayConditions = GEmbeddedDisplayConditions.LeftClick;
+            column.EmbeddedControlTemplateType = typeof(ComboBox);
+
+            // Destination columns are labelled 1 to 8 to match F1 to F8.
+            for (int i = 0; i < 8; i++)
+            {
+                column = Columns.Add("" + (i+1), 40);
+                column.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+                column.SortType = SortTypes.None;
+                column.CheckBoxes = true;
+                column.CheckBoxAlign = HorizontalAlignment.Center;
+            }
+
+            GLVItem item = null;
+            GLVSubItem subItem = null;
+
+            foreach (PELMENIX_EVENT_BITS evBit in Enum.GetValues(typeof(PELMENIX_EVENT_BITS)))
+            {
+                // A row is added only when the bit's name appears in the text of the F1RE filter
+                // mask. Restore rows below use the F1RS mask the same way.
+                if (Helper.GetFilterEventsBits(Constants.F1RE).ToString().Contains(evBit.ToString()))
+                {
+                    item = Items.Add(CALTEVEXUtils.GetEnumKeyDescription(evBit) + " " + Properties.Resources._Event);
+                    item.Tag = evBit;
+
+                    //voice message
+                    if ((evBit == PELMENIX_EVENT_BITS.SIM_Card_Expired) || (evBit == PELMENIX_EVENT_BITS.Provider_Message))
+                    {
+                        subItem = item.SubItems.Add("");
+                        subItem.DisableEmbeddedControl = true;
+                    }
+                    else
+                    {
+                        subItem = item.SubItems.Add(CALTEVEXUtils.GetEnumKeyDescription(VOICE_MESSAGES_ENUM.No_Message));
+                    }
+
+                    for (int i = 0; i < 8; i++)
+                    {
+                        subItem = item.SubItems.Add(" ");
+                        subItem.TextAlignment = GContentAlignment.MiddleCenter;
+                        subItem.Checked = false;
+                    }
+                }
+
+
+                if (Helper.GetFilterEventsBits(Constants.F1RS).ToString().Contains(evBit.ToString()))
+                {
+                    item = Items.Add(CALTEVEXUtils.GetEnumKeyDescription(evBit) + " " + Properties.Resources._Restore);
+                    item.Tag = evBit;
+
+                    //voice message
+                    subItem = item.SubItems.Add("");
+                    subItem.DisableEmbeddedControl = true;
+
+                    for (int i = 0; i < 8; i++)
+                    {
+                        subItem = item.SubItems.Add("");
+                        subItem.TextAlignment = GContentAlignment.MiddleCenter;
+                        subItem.Checked = false;
+                    }
+                }
+            }
+
+            isSyncOrInit = false;
+        }
+
+        private void InitEventsBits()
+        {
+            for (int i = 0; i < followMeEventBits.Length; i++)
+            {
+                followMeEventBits[i] = PELMENIX_EVENT_BITS.Reset_All;
+            }
+
+            for (int i = 0; i < followMeRestoreBits.Length; i++)
+            {
+                followMeRestoreBits[i] = PELMENIX_EVENT_BITS.Reset_All;
+            }
+
+            for (int i = 0; i < followMeVoiceBits.Length; i++)
+            {
+                followMeVoiceBits[i] = PELMENIX_EVENT_BITS.Reset_All;
+            }
+        }
+
+        public bool SyncData(SyncDirection direction)
+        {
+            isSyncOrInit = true;
+            // Each mask starts from Reset_All before the OR steps below. Without this, bits from
+            // an earlier sync would carry over in both directions.
+            InitEventsBits();
+
+            switch (direction)
+            {
+                case SyncDirection.FromControlToDevice:
+                    foreach (GLVItem item in this.Items)
+                    {
+                        bool isRestore = item.Text.Contains(Properties.Resources._Restore);
+                        PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+
+                        if (!isRestore)
+                        {
+                            ComboBox combo = (ComboBox)item.SubItems[1].Control;
+                            if (combo != null && combo.SelectedIndex > 0)
+                            {
+                                // Combo index 0 means no message. Index k goes into slot k-1,
+                                // which is written as Vk. For example, index 2 goes into
+                                // followMeVoiceBits[1] and is sent as V2 with the RE suffix.
+                                followMeVoiceBits[combo.SelectedIndex - 1] |= evBit;
+                            }
+                        }
+
+                        for (int i = 0; i < followMeEventBits.Length; i++)
+                        {
+                            // Sub-items 2 to 9 are the destination check boxes, so sub-item 2+i
+                            // feeds destination i+1.
+                            if (item.SubItems[2 + i].Checked)
+                            {
+                                if (isRestore)
+                                {
+                                    followMeRestoreBits[i] |= evBit;
+                                }
+                                else
+                                {
+                                    followMeEventBits[i] |= evBit;
+                                }
+                            }
+                        }
+                    }
+
+                    for (int i = 0; i < followMeVoiceBits.Length; i++)
+                    {
+                        DeviceScreen.SetValueEx("V" + (i + 1) + Constants.RE, followMeVoiceBits[i].ToString());
+                    }
+
+                    for (int i = 0; i < followMeEventBits.Length; i++)
+                    {
+                        DeviceScreen.SetValueEx("F" + (i + 1) + Constants.RE, followMeEventBits[i].ToString());    
+                    }
+
+                    for (int i = 0; i < followMeRestoreBits.Length; i++)
+                    {
+                        DeviceScreen.SetValueEx("F" + (i + 1) + Constants.RS, followMeRestoreBits[i].ToString());   
+                    }
+
+                    break;
+                case SyncDirection.FromDeviceToControl:
+                        for (int i = 0; i < followMeVoiceBits.Length; i++)
+                        {
+                            followMeVoiceBits[i] = (PELMENIX_EVENT_BITS)DeviceScreen.GetValueEx("V" + (i + 1) + Constants.RE);
+                        }
+
+                        for (int i = 0; i < followMeEventBits.Length; i++)
+                        {
+                            followMeEventBits[i] = (PELMENIX_EVENT_BITS)DeviceScreen.GetValueEx("F" + (i + 1) + Constants.RE);    
+                        }
+
+                        for (int i = 0; i < followMeRestoreBits.Length; i++)
+                        {
+                            followMeRestoreBits[i] = (PELMENIX_EVENT_BITS)DeviceScreen.GetValueEx("F" + (i + 1) + Constants.RS);    
+                        }
+
+                        foreach (GLVItem item in this.Items)
+                        {
+                            bool isRestore = item.Text.Contains(Properties.Resources._Restore);
+                            PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+
+                            if (!isRestore)
+                            {
+                                ComboBox combo = (ComboBox)item.SubItems[1].Control;
+                                if (combo != null)
+                                {
+                                    combo.SelectedIndex = 0;
+                                }
+
+                                // No break here. If an event is set in more than one voice slot,
+                                // the highest slot wins: an event in V1 and V3 shows message 3.
+                                for (int i = 0; i < 4; i++)
+                                {
+                                    // A row counts as set only when every bit of its event is
+                                    // present in the mask.
+                                    if ((evBit & followMeVoiceBits[i]) == evBit)
+                                    {
+                                        if (combo != null)
+                                        {
+                                            combo.SelectedIndex = i + 1;
+                                        }
+                                    }
+                                }
+                            }
+
+                            for (int i = 0; i < 8; i++)
+                            {
+                                if (isRestore)
+                                {
+                                    item.SubItems[2 + i].Checked = (evBit & followMeRestoreBits[i]) == evBit;
+                                }
+                                else
+                                {
+                                    item.SubItems[2 + i].Checked = (evBit & followMeEventBits[i]) == evBit;    
+                                }
+                            }
+                        }
+                        // Check changes made from code are only seen after a repaint.
+                        this.Refresh();
+                        break;
+            }
+
+            isSyncOrInit = false;
+
+            return true;
+        }
+
+        void EmbeddedControlShow_Handler(Object source, GLVBeforeEditEventArgs args)
+        {
+            if (args.Column == 1)
+            {
+                ComboBox combo = (ComboBox)args.Control;
+                combo.SelectionChangeCommitted += new System.EventHandler(ComboBox_SelectionChangeCommitted);
+                combo.DropDown += new System.EventHandler(this.comboBox_DropDown);
+
+                combo.DropDownStyle = ComboBoxStyle.DropDownList;
+                // Items are added in enum order, so SelectedIndex follows the enum order that
+                // SyncData and the V slots rely on.
+                foreach (VOICE_MESSAGES_ENUM vm in Enum.GetValues(typeof(VOICE_MESSAGES_ENUM)))
+                {
+                    combo.Items.Add(CALTEVEXUtils.GetEnumKeyDescription(vm));
+                }
+                // The row is kept on the combo so the selection and drop-down handlers can find
+                // the sub-item to update.
+                combo.Tag = args.Item;
+
+                string text = args.Item.SubItems[1].Text;
+                if (text == "")
+                    combo.SelectedIndex = 0;
+                else
+                {
+                    combo.SelectedItem = CALTEVEXUtils.GetEnumByDescription(typeof(VOICE_MESSAGES_ENUM), text).ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps the text from before the change so the after-edit handler can clear the event from
+        /// its old voice slot.
+        /// </summary>
+        private void comboBox_DropDown(object sender, EventArgs e)
+        {
+            ComboBox combo = (ComboBox)sender;
+            GlacialComponents.Controls.GlacialListView.GLVItem item = (GlacialComponents.Controls.GlacialListView.GLVItem)combo.Tag;
+            item.SubItems[1].Tag = combo.Text;
+        }
+
+        private void ComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ComboBox combo = (ComboBox)sender;
+            GlacialComponents.Controls.GlacialListView.GLVItem item = (GlacialComponents.Controls.GlacialListView.GLVItem)combo.Tag;
+            item.SubItems[1].Text = combo.Text;
+        }
+
+        /// <summary>
+        /// Voice slots are recomputed from the row texts. When a row moves from message 2 to
+        /// message 3, only V2RE (now without that event) and V3RE (now with it) are rewritten.
+        /// </summary>
+        public void AfterCellEdit_Handler(Object source, GLVEmbeddedControlEventArgs args)
+        {
+            if (args.Column == 1)
+            {
+                // The text from before the edit was stored by comboBox_DropDown. An empty text, as
+                // on restore rows and rows with no voice column, means nothing to recompute.
+                string old = (string)args.Item.SubItems[1].Tag;
+                if (old == "")
+                    return;
+
+                // The shown text is turned back into an enum name by replacing spaces with
+                // underscores. Enum.Parse throws if the text does not match a member name.
+                int oldInt = (int)Enum.Parse(typeof(VOICE_MESSAGES_ENUM), old.Replace(' ', '_'));
+
+                string newTxt = args.Item.SubItems[1].Text;
+                if (newTxt == "")
+                    return;
+
+                int newInt = (int)Enum.Parse(typeof(VOICE_MESSAGES_ENUM), newTxt.Replace(' ', '_'));
+
+                PELMENIX_EVENT_BITS newVoice = PELMENIX_EVENT_BITS.Reset_All;
+                PELMENIX_EVENT_BITS oldVoice = PELMENIX_EVENT_BITS.Reset_All;
+
+                foreach (GLVItem item in this.Items)
+                {
+                    PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+                    bool isRestore = item.Text.Contains(Properties.Resources._Restore);
+
+                    if (!isRestore)
+                    {
+                        if (item.SubItems[1].Text == old)
+                        {
+                            oldVoice |= evBit;
+                        }
+                        if (item.SubItems[1].Text == newTxt)
+                        {
+                            newVoice |= evBit;
+                        }
+                    }
+                }
+                // Value 0 is the no-message entry. It has no V slot, so it is not written.
+                if (oldInt > 0)
+                {
+                    DeviceScreen.SetValueEx("V" + oldInt + "RE", oldVoice.ToString());
+                }
+                if (newInt > 0)
+                {
+                    DeviceScreen.SetValueEx("V" + newInt + "RE", newVoice.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the whole mask for the clicked column from every row of the same kind, event or
+        /// restore, and writes it to that destination's value. Only the clicked cell changes; the
+        /// rest of the column is read as it stands.
+        /// </summary>
+        public void ItemCheck_Handler(Object source, GLVItemCheckEventArgs args)
+        {
+            // SyncData and Init set Checked from code. Without this guard, each of those changes
+            // would rewrite the device values part way through a load.
+            if (isSyncOrInit)
+                return;
+
+            bool isRestore = args.Item.Text.Contains(Properties.Resources._Restore);
+            PELMENIX_EVENT_BITS newBits = PELMENIX_EVENT_BITS.Reset_All;
+
+            foreach (GLVItem item in this.Items)
+            {
+                PELMENIX_EVENT_BITS evBit = (PELMENIX_EVENT_BITS)item.Tag;
+                bool isRestoreItem = item.Text.Contains(Properties.Resources._Restore);
+
+                if (isRestoreItem == isRestore)
+                {
+                    bool check;
+                    // The clicked row takes its state from NewCheckValue rather than from its
+                    // sub-item, so the new value counts whether or not the sub-item has been
+                    // updated yet.
+                    if (item == args.Item)
+                        check = args.NewCheckValue == CheckState.Checked;
+                    else
+                        check = item.SubItems[args.ColumnIndex].Checked;
+
+                    if (check)
+                        newBits |= evBit;
+                }
+            }
+
+            // Columns 0 and 1 hold the event name and the voice message, so check column 2 is
+            // destination 1. Column 2 writes F1RE or F1RS, and column 9 writes F8.
+            int reportIndex = args.ColumnIndex - 1;
+
+            String changed = "F" + reportIndex + (isRestore ? Constants.RS : Constants.RE);
+            DeviceScreen.SetValueEx(changed, newBits.ToString());
+        }
+    }
+}
