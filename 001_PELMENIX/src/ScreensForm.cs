@@ -948,12 +948,12 @@ namespace PELMENIX
 
             if (tlfSwitch)
             {
-                filter = filter & ~(PELMENIX_EVENT_BITS.INPUT3);
+                filter = filter & ~(PELMENIX_EVENT_BITS.Input_3);
             }
 
             if (smsStopfm)
             {
-                filter = filter & ~(PELMENIX_EVENT_BITS.INPUT4);
+                filter = filter & ~(PELMENIX_EVENT_BITS.Input_4);
             }
 
             clb.EnumValueFilter = (Enum)filter;
@@ -987,12 +987,12 @@ namespace PELMENIX
                     {
                         // Bits for an input used for a special purpose are cleared, so they are
                         // not stored in the value even though they are now hidden.
-                        prop = prop & ~(PELMENIX_EVENT_BITS.INPUT3);
+                        prop = prop & ~(PELMENIX_EVENT_BITS.Input_3);
                     }
 
                     if (smsStopfm)
                     {
-                        prop = prop & ~(PELMENIX_EVENT_BITS.INPUT4);
+                        prop = prop & ~(PELMENIX_EVENT_BITS.Input_4);
                     }
 
                     clb.EnumValue = (Enum)prop;
