@@ -87,6 +87,7 @@ namespace PELMENIX
         public LoggerForm loggerForm;
         public HelpForm helpForm;
         private ToolStripMenuItem viewHelpPaToolStripMenuItem;
+        private ToolStripMenuItem systemLogPanelToolStripMenuItem;
         private ToolStripStatusLabel activeConfigurationStatusLabel1;
 
         private ToolStripStatusLabel toolStripStatusLabel2;
@@ -156,6 +157,7 @@ namespace PELMENIX
             this.setModuleClockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.viewHelpPaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.systemLogPanelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.statusBar = new System.Windows.Forms.StatusStrip();
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -405,6 +407,7 @@ namespace PELMENIX
             // 
             this.helpToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.viewHelpPaToolStripMenuItem,
+            this.systemLogPanelToolStripMenuItem,
             this.aboutToolStripMenuItem1});
             this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
             resources.ApplyResources(this.helpToolStripMenuItem1, "helpToolStripMenuItem1");
@@ -414,6 +417,12 @@ namespace PELMENIX
             this.viewHelpPaToolStripMenuItem.Name = "viewHelpPaToolStripMenuItem";
             resources.ApplyResources(this.viewHelpPaToolStripMenuItem, "viewHelpPaToolStripMenuItem");
             this.viewHelpPaToolStripMenuItem.Click += new System.EventHandler(this.helpPanelToolStripMenuItem_Click);
+            // 
+            // systemLogPanelToolStripMenuItem
+            // 
+            this.systemLogPanelToolStripMenuItem.Name = "systemLogPanelToolStripMenuItem";
+            resources.ApplyResources(this.systemLogPanelToolStripMenuItem, "systemLogPanelToolStripMenuItem");
+            this.systemLogPanelToolStripMenuItem.Click += new System.EventHandler(this.systemLogPanelToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem1
             // 

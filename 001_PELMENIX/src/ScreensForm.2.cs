@@ -417,6 +417,8 @@ namespace PELMENIX
         public FollowMeEventsListView()
         {
             this.EmbeddedControlShow += new GLVBeforeEditEventHandlerDelegate(EmbeddedControlShow_Handler);
+            this.CellCheckChanged += new GLVItemCheckEventHandlerDelegate(ItemCheck_Handler);
+            this.AfterEmbeddedEdit += new GLVEmbeddedControlEventHandlerDelegate(AfterCellEdit_Handler);
         }
 
         public void EnableInput3(bool enable)
@@ -747,7 +749,7 @@ namespace PELMENIX
                     combo.SelectedIndex = 0;
                 else
                 {
-                    combo.SelectedItem = CALTEVEXUtils.GetEnumByDescription(typeof(VOICE_MESSAGES_ENUM), text).ToString();
+                    combo.SelectedItem = CALTEVEXUtils.GetEnumKeyDescription((Enum)CALTEVEXUtils.GetEnumByDescription(typeof(VOICE_MESSAGES_ENUM), text));
                 }
             }
         }
