@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GlacialComponents.Controls.GlacialListView;
+using PELMENIX;
+using PELMENIX.Properties;
+using Xunit;
+
+/// <summary>
+/// The jobs a user does with no module connected: templates, resets, the screens' field rules.
+/// </summary>
+[Collection("App")]
+public class ScreenTests
+{
+    public ScreenTests()
+    {
+        App.Disconnect();
+        App.Ui(delegate ()
+        {
+            App.Main.activeConfigFile = "";
+            App.Main.OnNew(null, EventArgs.Empty);
+        });
+    }
+
+    private static NumericUpDown Number(string command)
+    {
+        return (NumericUpDown)App.Field(command);
+    }
+
+    [Fact]
+    public void StartLoadsDeviceDefAndStartsANewConfigurationFromItsDefaults()
+    {
+        App.Ui(delegate ()
+        {
+            Assert.Equal(new[] { "Outputs", "Inputs", "Follow Me", "Follow Me Events", "Monitoring Station", "Diagnostics" },
+                DeviceScreen.GetScreens().Select(s => s.ToString()).ToArray());
+            Assert.Equal(5m, Number("U1PR").Value);
+            Assert.Equal("Input 1", App.Field("I1LB").Text);
+            Assert.Equal(Resources.ActiveTemplate + Resources.NoTemplateLoaded, App.Screens.TabText);
+        });
+    }
+
+    [Fact]
+    public void ResetAllBringsEditedValuesBackToTheDefaults()
+    {
+        App.Ui(delegate ()
+        {
+            Number("U1PR").Value = 9;
+            App.Field("I1LB").Text = "Front door";
+            App.Main.OnResetAll(null, EventArgs.Empty);
+            Assert.Equal(5m, Number("U1PR").Value);
+            Assert.Equal("Input 1", App.Field("I1LB").Text);
+        });
+    }
+
+    [Fact]
+    public void TemplateSaveAndOpenRoundTripValuesAndClientInfo()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pelmenix-save-open.act");
+        File.Delete(file);
+        App.Ui(delegate ()
+        {
+            Number("U1PR").Value = 12;
+            App.Field("I2LB").Text = "Garage";
+            App.Screens.ClientName = "Ana Lima";
+            ((FileDialog)App.Get(App.Main, "saveFileDialog1")).FileName = file;
+            ((FileDialog)App.Get(App.Main, "openFileDialog1")).FileName = file;
+        });
+        App.Answering(DialogResult.Yes, delegate () { App.Main.OnSaveAs(null, EventArgs.Empty); });
+        Assert.True(File.Exists(file));
+
+        App.Answering(DialogResult.Yes, delegate () { App.Main.OnNew(null, EventArgs.Empty); });
+        App.Ui(delegate ()
+        {
+            Assert.Equal(5m, Number("U1PR").Value);
+            Assert.Equal("", App.Screens.ClientName);
+        });
+
+        App.Answering(DialogResult.Yes, delegate () { App.Main.OnOpen(null, EventArgs.Empty); });
+        App.Ui(delegate ()
+        {
+            Assert.Equal(12m, Number("U1PR").Value);
+            Assert.Equal("Garage", App.Field("I2LB").Text);
+            Assert.Equal("Ana Lima", App.Screens.ClientName);
+            Assert.Equal(Resources.ActiveTemplate + " pelmenix-save-open.act", App.Screens.TabText);
+            App.Field("I2LB").Text = "Garage door";
+            Assert.EndsWith(" *", App.Screens.TabText);
+        });
+    }
+
+    [Fact]
+    public void ResetScreenReloadsOnlyTheSelectedScreenFromTheTemplate()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pelmenix-reset-screen.act");
+        File.Delete(file);
+        App.Ui(delegate ()
+        {
+            Number("U1PR").Value = 12;
+            App.Main.activeConfigFile = file;
+            App.Main.OnSave(null, EventArgs.Empty);
+
+            Number("U1PR").Value = 20;
+            Number("F1CA").Value = 7;
+            App.SelectTab("Outputs");
+            App.Main.screensForm.ResetScreen();
+            Assert.Equal(12m, Number("U1PR").Value);
+            Assert.Equal(7m, Number("F1CA").Value);
+        });
+    }
+
+    [Fact]
+    public void FollowMeListTurnsChecksAndVoiceMessagesIntoEventMasksAndBack()
+    {
+        App.Ui(delegate ()
+        {
+            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "glacialListView1");
+            Func<bool, GLVItem> input1 = restore => list.Items.Cast<GLVItem>().First(i =>
+                (PELMENIX_EVENT_BITS)i.Tag == PELMENIX_EVENT_BITS.Input_1 && i.Text.Contains(Resources._Restore) == restore);
+
+            input1(false).SubItems[2].Checked = true;
+            ((ComboBox)input1(false).SubItems[1].Control).SelectedIndex = 2;
+            input1(true).SubItems[9].Checked = true;
+            list.SyncData(SyncDirection.FromControlToDevice);
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("F1RE"));
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("V2RE"));
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("F8RS"));
+            Assert.Equal(PELMENIX_EVENT_BITS.Reset_All, DeviceScreen.GetValueEx("F2RE"));
+
+            list.Init();
+            Assert.False(input1(false).SubItems[2].Checked);
+            list.SyncData(SyncDirection.FromDeviceToControl);
+            Assert.True(input1(false).SubItems[2].Checked);
+            Assert.Equal("Message 2", input1(false).SubItems[1].Control.Text);
+            Assert.True(input1(true).SubItems[9].Checked);
+        });
+    }
+
+    [Fact]
+    public void SpecialInputTypesTakeTheirInputOutOfTheEventLists()
+    {
+        App.Ui(delegate ()
+        {
+            FlagCheckedListBox outputEvents = (FlagCheckedListBox)App.Field("U1RE");
+            outputEvents.EnumValue = PELMENIX_EVENT_BITS.Input_1 | PELMENIX_EVENT_BITS.Input_3;
+            ComboBox input3Type = (ComboBox)App.Field("I3TY");
+            input3Type.SelectedValue = I3TY_ENUM.Switch_PSTN_to_GSM;
+            App.Call(App.Screens, "ComboBox_Changed", input3Type, EventArgs.Empty);
+
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, (PELMENIX_EVENT_BITS)outputEvents.EnumValue);
+            Assert.DoesNotContain("Input 3", outputEvents.Items.Cast<object>().Select(i => i.ToString()));
+            Assert.False(App.Field("I3MS").Enabled);
+
+            input3Type.SelectedValue = I3TY_ENUM.Normal;
+            App.Call(App.Screens, "ComboBox_Changed", input3Type, EventArgs.Empty);
+            Assert.Contains("Input 3", outputEvents.Items.Cast<object>().Select(i => i.ToString()));
+            Assert.True(App.Field("I3MS").Enabled);
+        });
+    }
+
+    [Fact]
+    public void FieldRulesFollowOutputDestinationAndStationTypesAndReportFormat()
+    {
+        App.Ui(delegate ()
+        {
+            Action<string, object> choose = delegate (string command, object value)
+            {
+                ComboBox box = (ComboBox)App.Field(command);
+                box.SelectedValue = value;
+                App.Call(App.Screens, "ComboBox_Changed", box, EventArgs.Empty);
+            };
+            choose("U1TY", U1TY_ENUM.Latch_NO);
+            Assert.False(App.Field("U1PR").Enabled);
+            choose("U1TY", U1TY_ENUM.Pulse_NC);
+            Assert.True(App.Field("U1PR").Enabled);
+
+            choose("F1TY", F1TY_ENUM.Email);
+            Assert.True(App.Field("F1ML").Enabled);
+            Assert.False(App.Field("F1TL").Enabled);
+            Assert.False(App.Field("F1CA").Enabled);
+
+            choose("M1TY", MS_ENUM.GPRS);
+            Assert.True(App.Field("M1IP").Enabled);
+            Assert.True(App.Field("M1PT").Enabled);
+            Assert.False(App.Field("M1TL").Enabled);
+
+            choose("MSCF", MSCF_ENUM.SIA);
+            Assert.Equal(Helper.GetReportCodeDefault("RI1E", MSCF_ENUM.SIA), App.Field("RI1E").Text);
+            Assert.Equal(Helper.GetReportCodeDefault("RTMR", MSCF_ENUM.SIA), App.Field("RTMR").Text);
+            Assert.NotEqual(Helper.GetReportCodeDefault("RI1E", MSCF_ENUM.Contact_ID), App.Field("RI1E").Text);
+        });
+    }
+
+    [Fact]
+    public void SmsTextBoxesStopAtTheirLengthAndShowWhatIsLeft()
+    {
+        App.Ui(delegate ()
+        {
+            App.Field("I1MS").Text = new string('a', 40);
+            Assert.Equal(35, App.Field("I1MS").Text.Length);
+            Assert.Equal("0", ((Label)App.Get(App.Screens, "labelCharsLeftInput1Event")).Text);
+            App.Field("I1LB").Text = "Hall";
+            Assert.Equal("12", ((Label)App.Get(App.Screens, "labelCharsLeftInput1")).Text);
+        });
+    }
+
+    [Fact]
+    public void SaveResxWritesEveryCommandAndItsDescription()
+    {
+        ScreensForm.SaveResx();
+        string[] lines;
+        using (StreamReader reader = new StreamReader(new FileStream("device.tsv", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+        {
+            lines = reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        }
+        Assert.Equal(new Nini.Config.IniConfigSource("device.def").Configs.Count, lines.Length);
+        Assert.Equal("U1TY\t" + Resources.ResourceManager.GetString("U1TY"), lines[0]);
+    }
+}
