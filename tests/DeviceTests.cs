@@ -106,6 +106,21 @@ public class DeviceTests : IDisposable
     }
 
     [Fact]
+    public void ConnectingWithoutPortPhoneOrCodeSaysSoAndStaysOffline()
+    {
+        Assert.Single(App.Connect(1, "", "1234"));
+        Assert.Single(App.Connect(2, "5550100", ""));
+        var messages = App.Answering(DialogResult.OK, delegate ()
+        {
+            ((ToolStripComboBox)App.Get(App.Main, "ToolBoxConnection_ComboConnections")).SelectedIndex = 0;
+            ((ToolStripComboBox)App.Get(App.Main, "ToolBoxConnection_ComboPorts")).Text = "";
+            App.Call(App.Main, "OnConnect", null, EventArgs.Empty);
+        });
+        Assert.Single(messages);
+        App.Ui(delegate () { Assert.False(App.Main.IsOnline); });
+    }
+
+    [Fact]
     public void SmsSendsScreensAsMessagesAndRefusesToReceive()
     {
         App.Connect(2, "5550100", "1234");

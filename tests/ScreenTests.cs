@@ -129,10 +129,17 @@ public class ScreenTests
 
             list.Init();
             Assert.False(input1(false).SubItems[2].Checked);
+            Assert.Equal(0, ((ComboBox)input1(false).SubItems[1].Control).SelectedIndex);
             list.SyncData(SyncDirection.FromDeviceToControl);
             Assert.True(input1(false).SubItems[2].Checked);
             Assert.Equal("Message 2", input1(false).SubItems[1].Control.Text);
             Assert.True(input1(true).SubItems[9].Checked);
+
+            // A user's click on destination 2 of the Input 1 event row.
+            int x = list.Columns[0].Width + list.Columns[1].Width + list.Columns[2].Width + 20;
+            int y = (list.Items.Cast<GLVItem>().ToList().IndexOf(input1(false)) + 1) * 22 + 11 + list.AutoScrollPosition.Y;
+            App.Call(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("F2RE"));
         });
     }
 
