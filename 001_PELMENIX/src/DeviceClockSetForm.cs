@@ -81,13 +81,20 @@ namespace PELMENIX
 
         /// <summary>
         /// Sends the picked time in the device's clock format, as the Diagnostics screen does.
-        /// The reply is not checked.
+        /// Ends OK only when the module takes it.
         /// </summary>
         private void OnOK(object sender, EventArgs e)
         {
             string resVar;
-            Helper.GetActiveProtocol().ExecuteVar("CLK " + dateTimePicker1.Value.ToString("dd/MM/yy,HH,mm"), out resVar);
-            this.DialogResult = DialogResult.OK;
+            if (Helper.GetActiveProtocol().ExecuteVar("CLK " + dateTimePicker1.Value.ToString("dd/MM/yy,HH,mm"), out resVar))
+            {
+                this.DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                MessageBox.Show(Properties.Resources.OperationFailed, this.Text);
+                this.DialogResult = DialogResult.Abort;
+            }
         }
     }
 }

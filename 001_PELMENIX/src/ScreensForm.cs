@@ -21,8 +21,7 @@ namespace PELMENIX
     {
         /// <summary>
         /// Writes one line per section of device.def to device.tsv: the section name, a tab, then
-        /// its Description value. The writer has AutoFlush on, so each line reaches the file as
-        /// soon as it is written.
+        /// its Description value. The writer is closed when every section is written.
         /// </summary>
         static public void SaveResx()
         {
@@ -41,6 +40,7 @@ namespace PELMENIX
 
                 sw.WriteLine(key + '\t' + des);
             }
+            sw.Close();
         }
 
         #region commands array

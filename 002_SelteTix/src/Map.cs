@@ -88,9 +88,7 @@ namespace SelteTix
 
         private RectangleF OffsetRectangle(Rectangle rect)
         {
-            // X is divided by 0.85 but Y, width and height are kept, so markers shift right in
-            // proportion to X. Example: X 100 becomes about 117.6.
-            RectangleF result = new RectangleF((float)(rect.X / 0.85), rect.Y, rect.Width, rect.Height);
+            RectangleF result = new RectangleF(rect.X, rect.Y, rect.Width, rect.Height);
             return result;
         }
      

@@ -15,7 +15,8 @@ namespace Nini.Ini
 
     /// <summary>
     /// An INI file read into its sections, in file order. Lines starting with ';' are comments;
-    /// a value is everything after the first '=' of its line.
+    /// a value is everything after the first '=' of its line, with its line breaks written as
+    /// \n (and a backslash as \\).
     /// </summary>
     public class IniDocument
     {
@@ -37,9 +38,32 @@ namespace Nini.Ini
                 }
                 else if (section != null && equals > 0 && !line.StartsWith(";"))
                 {
-                    section.Values[line.Substring(0, equals).Trim()] = line.Substring(equals + 1).Trim();
+                    section.Values[line.Substring(0, equals).Trim()] = Unescape(line.Substring(equals + 1).Trim());
                 }
             }
+        }
+
+        internal static string Escape(string value)
+        {
+            return value.Replace("\\", "\\\\").Replace("\r\n", "\n").Replace("\n", "\\n");
+        }
+
+        internal static string Unescape(string value)
+        {
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                if (value[i] == '\\' && i + 1 < value.Length && (value[i + 1] == 'n' || value[i + 1] == '\\'))
+                {
+                    i++;
+                    text.Append(value[i] == 'n' ? Environment.NewLine : "\\");
+                }
+                else
+                {
+                    text.Append(value[i]);
+                }
+            }
+            return text.ToString();
         }
     }
 }
@@ -188,7 +212,7 @@ namespace Nini.Config
                 text.AppendLine("[" + config.Name + "]");
                 foreach (System.Collections.DictionaryEntry entry in config.Values)
                 {
-                    text.AppendLine(entry.Key + "=" + entry.Value);
+                    text.AppendLine(entry.Key + "=" + Nini.Ini.IniDocument.Escape((string)entry.Value));
                 }
                 text.AppendLine();
             }
