@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Nini.Config;
 using PELMENIX;
+using PELMENIX.Properties;
 using SelteTix;
 using Xunit;
 
@@ -108,16 +110,27 @@ public class DeviceTests : IDisposable
     [Fact]
     public void ConnectingWithoutPortPhoneOrCodeSaysSoAndStaysOffline()
     {
-        Assert.Single(App.Connect(1, "", "1234"));
-        Assert.Single(App.Connect(2, "5550100", ""));
+        Assert.Equal(new[] { Resources.NoDestPhone }, App.Connect(1, "", "1234"));
+        Assert.Equal(new[] { Resources.NoInstallerCode }, App.Connect(2, "5550100", ""));
         var messages = App.Answering(DialogResult.OK, delegate ()
         {
             ((ToolStripComboBox)App.Get(App.Main, "ToolBoxConnection_ComboConnections")).SelectedIndex = 0;
             ((ToolStripComboBox)App.Get(App.Main, "ToolBoxConnection_ComboPorts")).Text = "";
             App.Call(App.Main, "OnConnect", null, EventArgs.Empty);
         });
-        Assert.Single(messages);
+        Assert.Equal(new[] { Resources.NoComPortSelected }, messages);
         App.Ui(delegate () { Assert.False(App.Main.IsOnline); });
+    }
+
+    [Fact]
+    public void OpenIsRefusedWhileOnline()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "pelmenix-open-online.act");
+        File.WriteAllText(file, "");
+        App.Ui(delegate () { ((FileDialog)App.Get(App.Main, "openFileDialog1")).FileName = file; });
+        App.Connect(0, "", "");
+        Assert.Equal(new[] { Resources.PleaseDisconnectFirst },
+            App.Answering(DialogResult.OK, delegate () { App.Main.OnOpen(null, EventArgs.Empty); }));
     }
 
     [Fact]
@@ -137,6 +150,73 @@ public class DeviceTests : IDisposable
         App.Disconnect();
         App.Connect(0, "", "");
         Assert.Equal("31", App.DeviceValue("U3PR"));
+    }
+
+    [Fact]
+    public void SmsSendsOneFieldFromItsContextMenu()
+    {
+        App.Connect(2, "5550100", "1234");
+        App.Ui(delegate ()
+        {
+            App.SelectTab("Outputs");
+            ComboBox type = (ComboBox)App.Field("U4TY");
+            type.SelectedValue = U1TY_ENUM.Latch_NC;
+            Number("U4PR").Value = 44;
+            // A right-click on the field opens its context menu.
+            Point at = type.PointToScreen(new Point(5, 5));
+            App.Call(type, "WndProc", new object[] { Message.Create(type.Handle, 0x007B, type.Handle, new IntPtr((at.Y << 16) | at.X)) });
+            ContextMenuStrip menu = (ContextMenuStrip)App.Get(App.Screens, "sendItemContextMenuStrip");
+            Assert.Same(type, menu.SourceControl);
+            menu.Items[0].PerformClick();
+            menu.Close();
+        });
+
+        App.Disconnect();
+        App.Connect(0, "", "");
+        Assert.Equal(((int)U1TY_ENUM.Latch_NC).ToString(), App.DeviceValue("U4TY"));
+        Assert.NotEqual("44", App.DeviceValue("U4PR"));
+    }
+
+    [Fact]
+    public void PtButtonWritesThePortugueseInput1SmsAndShowsWhatTheDeviceStored()
+    {
+        App.Connect(0, "", "");
+        App.Ui(delegate ()
+        {
+            App.SelectTab("Inputs");
+            ((Button)App.Get(App.Screens, "button1")).PerformClick();
+        });
+        string stored = App.DeviceValue("I1MS");
+        Assert.Equal(new IniConfigSource("language.def").Configs["Portuguese"].Get("I1MS"), stored);
+        App.Ui(delegate () { Assert.Equal(stored, App.Field("I1MS").Text); });
+    }
+
+    [Fact]
+    public void SetModuleClockDialogSendsClkOverDirectAndFailsOverSms()
+    {
+        DateTime picked = new DateTime(2026, 12, 24, 18, 45, 0);
+        Action<Form> pick = delegate (Form dialog)
+        {
+            ((DateTimePicker)App.Get(dialog, "dateTimePicker1")).Value = picked;
+            ((Button)App.Get(dialog, "buttonOK")).PerformClick();
+        };
+        App.Connect(2, "5550100", "1234");
+        DateTime shown = DateTime.MinValue;
+        App.Ui(delegate () { shown = App.Screens.DeviceClock; });
+        Assert.Equal(new[] { Resources.OperationFailed },
+            App.Answering(DialogResult.OK, delegate () { App.Main.OnSetDeviceClock(null, EventArgs.Empty); }, pick));
+        App.Ui(delegate () { Assert.Equal(shown, App.Screens.DeviceClock); });
+
+        App.Disconnect();
+        App.Connect(0, "", "");
+        Assert.Empty(App.Answering(DialogResult.OK, delegate () { App.Main.OnSetDeviceClock(null, EventArgs.Empty); }, pick));
+        App.Ui(delegate ()
+        {
+            Assert.Equal(picked, App.Screens.DeviceClock);
+            string diagnostics;
+            Assert.True(Helper.GetActiveProtocol().ExecuteVar("GETDIA", out diagnostics));
+            Assert.EndsWith("C24/12/26,18:45", diagnostics);
+        });
     }
 
     [Fact]

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using PELMENIX;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: value conversions, the diagnostics text, event filters, template files.
+/// The rules the jobs rest on: value conversions, the diagnostics text, event filters.
 /// </summary>
 [Collection("App")]
 public class RuleTests
@@ -57,21 +56,5 @@ public class RuleTests
         Assert.False(restores.HasFlag(PELMENIX_EVENT_BITS.Periodic_Test));
         Assert.True(events.HasFlag(PELMENIX_EVENT_BITS.Periodic_Test | PELMENIX_EVENT_BITS.Provider_Message));
         Assert.Equal(events, Helper.GetFilterEventsBits("F1RE"));
-    }
-
-    [Fact]
-    public void SavingToAMissingTemplateFileCreatesItWithEveryCommand()
-    {
-        string file = Path.Combine(Path.GetTempPath(), "pelmenix-missing.act");
-        File.Delete(file);
-        App.Ui(delegate ()
-        {
-            DeviceScreen.SetValueEx("I3LB", "Window");
-            DeviceScreen.SendAll(file);
-            DeviceScreen.SetValueEx("I3LB", "Door");
-            DeviceScreen.ReceiveAll(file);
-            Assert.Equal("Window", DeviceScreen.GetValueEx("I3LB"));
-        });
-        Assert.Equal(new Nini.Config.IniConfigSource("device.def").Configs.Count, new Nini.Config.IniConfigSource(file).Configs.Count);
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,6 +66,7 @@ public class ScreenTests
             Number("U1PR").Value = 12;
             App.Field("I2LB").Text = "Garage";
             App.Screens.ClientName = "Ana Lima";
+            App.Screens.ClientNotes = "Gate code 42" + Environment.NewLine + "Dog in the yard";
             ((FileDialog)App.Get(App.Main, "saveFileDialog1")).FileName = file;
             ((FileDialog)App.Get(App.Main, "openFileDialog1")).FileName = file;
         });
@@ -83,6 +86,7 @@ public class ScreenTests
             Assert.Equal(12m, Number("U1PR").Value);
             Assert.Equal("Garage", App.Field("I2LB").Text);
             Assert.Equal("Ana Lima", App.Screens.ClientName);
+            Assert.Equal("Gate code 42" + Environment.NewLine + "Dog in the yard", App.Screens.ClientNotes);
             Assert.Equal(Resources.ActiveTemplate + " pelmenix-save-open.act", App.Screens.TabText);
             App.Field("I2LB").Text = "Garage door";
             Assert.EndsWith(" *", App.Screens.TabText);
@@ -215,12 +219,116 @@ public class ScreenTests
     public void SaveResxWritesEveryCommandAndItsDescription()
     {
         ScreensForm.SaveResx();
-        string[] lines;
-        using (StreamReader reader = new StreamReader(new FileStream("device.tsv", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-        {
-            lines = reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        }
+        ScreensForm.SaveResx();
+        string[] lines = File.ReadAllLines("device.tsv");
         Assert.Equal(new Nini.Config.IniConfigSource("device.def").Configs.Count, lines.Length);
         Assert.Equal("U1TY\t" + Resources.ResourceManager.GetString("U1TY"), lines[0]);
+    }
+
+    [Fact]
+    public void ResetButtonsClearAnEventListAndTheFollowMeList()
+    {
+        App.Ui(delegate ()
+        {
+            App.SelectTab("Outputs");
+            FlagCheckedListBox events = (FlagCheckedListBox)App.Field("U2RE");
+            events.EnumValue = PELMENIX_EVENT_BITS.Input_2 | PELMENIX_EVENT_BITS.Tamper;
+            events.Parent.Controls.OfType<Button>().First(b => "U2RE".Equals(b.Tag)).PerformClick();
+            Assert.Equal(PELMENIX_EVENT_BITS.Reset_All, (PELMENIX_EVENT_BITS)events.EnumValue);
+
+            App.SelectTab("Follow Me Events");
+            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "glacialListView1");
+            list.Items[0].SubItems[3].Checked = true;
+            ((Button)App.Get(App.Screens, "buttonResetFollowMeEvents")).PerformClick();
+            Assert.False(list.Items[0].SubItems[3].Checked);
+        });
+    }
+
+    [Fact]
+    public void UiLanguageTurnsMenusToolbarAndStatusPortugueseAndBack()
+    {
+        Func<string, string> text = name => ((ToolStripItem)App.Get(App.Main, name)).Text;
+        Action<int> choose = delegate (int language)
+        {
+            App.Answering(DialogResult.Yes, delegate () { App.Main.OnChangeUILanguage(null, EventArgs.Empty); }, delegate (Form dialog)
+            {
+                ((ListBox)App.Get(dialog, "listBox1")).SelectedIndex = language;
+                ((Button)App.Get(dialog, "buttonOK")).PerformClick();
+            });
+        };
+        try
+        {
+            choose(1);
+            App.Ui(delegate ()
+            {
+                Assert.Equal("&Arquivo", text("fileToolStripMenuItem1"));
+                Assert.Equal("Enviar tudo", text("toolStripButton1"));
+                Assert.Equal("Parâmetros de configuração padrão carregados.", text("StatusLabel"));
+                Assert.Equal("Ajuda", App.Main.helpForm.TabText);
+            });
+        }
+        finally
+        {
+            choose(0);
+        }
+        App.Ui(delegate ()
+        {
+            Assert.Equal("&File", text("fileToolStripMenuItem1"));
+            Assert.Equal("Send all", text("toolStripButton1"));
+            Assert.Equal("Default configuration parameters loaded.", text("StatusLabel"));
+        });
+    }
+
+    [Fact]
+    public void PanelItemsShowTheirPanelsTheLayoutListsThemAndExitAsksFirst()
+    {
+        string layout = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DockPanel.config");
+        App.Ui(delegate ()
+        {
+            App.Main.helpForm.Close();
+            App.Main.loggerForm.Close();
+            App.Call(App.Main, "SaveDockableForms");
+            Assert.DoesNotContain("PELMENIX.HelpForm", File.ReadAllText(layout));
+
+            ((ToolStripMenuItem)App.Get(App.Main, "viewHelpPaToolStripMenuItem")).PerformClick();
+            ((ToolStripMenuItem)App.Get(App.Main, "systemLogPanelToolStripMenuItem")).PerformClick();
+            Assert.True(App.Main.helpForm.Visible);
+            Assert.True(App.Main.loggerForm.Visible);
+            App.Call(App.Main, "SaveDockableForms");
+            string saved = File.ReadAllText(layout);
+            Assert.Contains("PELMENIX.HelpForm", saved);
+            Assert.Contains("PELMENIX.LoggerForm", saved);
+            Assert.Contains("PELMENIX.ScreensForm", saved);
+        });
+
+        var asked = App.Answering(DialogResult.No, delegate () { ((ToolStripMenuItem)App.Get(App.Main, "exitToolStripMenuItem1")).PerformClick(); });
+        Assert.Equal(new[] { Resources.AreYouSureYouWantToQuit }, asked);
+        App.Ui(delegate () { Assert.True(App.Main.Visible); });
+    }
+
+    [Fact]
+    public void PrintGivesOneLandscapePagePerTab()
+    {
+        App.Ui(delegate ()
+        {
+            PrintDocument document = (PrintDocument)App.Get(App.Screens, "printDocument1");
+            PrintController printer = document.PrintController;
+            PreviewPrintController preview = new PreviewPrintController();
+            List<bool> landscape = new List<bool>();
+            PrintPageEventHandler printed = delegate (object sender, PrintPageEventArgs e) { landscape.Add(e.PageSettings.Landscape); };
+            document.PrintController = preview;
+            document.PrintPage += printed;
+            try
+            {
+                App.Screens.Print();
+            }
+            finally
+            {
+                document.PrintController = printer;
+                document.PrintPage -= printed;
+            }
+            Assert.Equal(App.Screens.GetTab().TabPages.Count, preview.GetPreviewPageInfo().Length);
+            Assert.Equal(Enumerable.Repeat(true, App.Screens.GetTab().TabPages.Count), landscape);
+        });
     }
 }

@@ -85,11 +85,13 @@ public class App
 
     /// <summary>
     /// Runs an action on the UI thread and answers every message box it raises with the given
-    /// result, and every file dialog with its own Open/Save button. Returns the captions seen.
+    /// result, every file dialog with its own Open/Save button, and hands any other modal form
+    /// once to the given handler. Returns the messages and file dialog captions seen.
     /// </summary>
-    public static List<string> Answering(DialogResult answer, Action action)
+    public static List<string> Answering(DialogResult answer, Action action, Action<Form> other = null)
     {
         List<string> seen = new List<string>();
+        List<Form> handled = new List<Form>();
         Ui(delegate ()
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -100,13 +102,24 @@ public class App
                 {
                     if (form.GetType().Name == "MessageBoxForm")
                     {
-                        seen.Add(form.Text);
+                        seen.Add((string)Get(form, "msgbox_text"));
                         form.DialogResult = answer;
                     }
                     else if (form.GetType().Name == "DialogForm")
                     {
                         seen.Add(form.Text);
                         PressAccept(form);
+                    }
+                    else if (other != null && form.Modal && !handled.Contains(form))
+                    {
+                        handled.Add(form);
+                        Form dialog = form;
+                        // Later, so that a message box it raises is answered by this timer, and
+                        // in the UI thread's own context, so that a culture it sets stays.
+                        using (ExecutionContext.SuppressFlow())
+                        {
+                            dialog.BeginInvoke((MethodInvoker)delegate () { other(dialog); });
+                        }
                     }
                 }
             };
