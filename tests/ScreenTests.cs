@@ -1,8 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using GlacialComponents.Controls.GlacialListView;
 using PELMENIX;
@@ -248,28 +250,54 @@ public class ScreenTests
     public void UiLanguageTurnsMenusToolbarAndStatusPortugueseAndBack()
     {
         Func<string, string> text = name => ((ToolStripItem)App.Get(App.Main, name)).Text;
-        Action<int> choose = delegate (int language)
+        Action<int, DialogResult> choose = delegate (int language, DialogResult answer)
         {
-            App.Answering(DialogResult.Yes, delegate () { App.Main.OnChangeUILanguage(null, EventArgs.Empty); }, delegate (Form dialog)
+            App.Answering(answer, delegate () { App.Main.OnChangeUILanguage(null, EventArgs.Empty); }, delegate (Form dialog)
             {
                 ((ListBox)App.Get(dialog, "listBox1")).SelectedIndex = language;
                 ((Button)App.Get(dialog, "buttonOK")).PerformClick();
             });
         };
+        Func<GLVItem> input1Restore = () => ((FollowMeEventsListView)App.Get(App.Screens, "glacialListView1")).Items.Cast<GLVItem>().First(i =>
+            (PELMENIX_EVENT_BITS)i.Tag == PELMENIX_EVENT_BITS.Input_1 && i.Text.Contains(Resources._Restore));
+        string file = Path.Combine(Path.GetTempPath(), "pelmenix-ui-language.act");
+        File.Delete(file);
         try
         {
-            choose(1);
+            choose(1, DialogResult.Yes);
             App.Ui(delegate ()
             {
                 Assert.Equal("&Arquivo", text("fileToolStripMenuItem1"));
                 Assert.Equal("Enviar tudo", text("toolStripButton1"));
                 Assert.Equal("Parâmetros de configuração padrão carregados.", text("StatusLabel"));
                 Assert.Equal("Ajuda", App.Main.helpForm.TabText);
+
+                Number("U1PR").Value = 12;
+                ((FlagCheckedListBox)App.Field("U1RE")).EnumValue = PELMENIX_EVENT_BITS.Input_1;
+                App.Screens.ClientName = "Ana Lima";
+                App.Main.activeConfigFile = file;
+                App.Main.OnSave(null, EventArgs.Empty);
+                input1Restore().SubItems[3].Checked = true;
+            });
+            // Cancel leaves the title as it was.
+            App.Answering(DialogResult.No, delegate () { App.Main.OnChangeUILanguage(null, EventArgs.Empty); }, dialog => ((Button)App.Get(dialog, "buttonCancel")).PerformClick());
+            App.Ui(delegate () { Assert.Equal(Resources.ActiveTemplate + " pelmenix-ui-language.act", text("activeConfigurationStatusLabel1")); });
+
+            // With a template open, No to the reset keeps what the screens showed, unsaved checks too.
+            choose(0, DialogResult.No);
+            App.Ui(delegate ()
+            {
+                Assert.Equal("&File", text("fileToolStripMenuItem1"));
+                Assert.Equal(12m, Number("U1PR").Value);
+                Assert.Equal(PELMENIX_EVENT_BITS.Input_1, ((FlagCheckedListBox)App.Field("U1RE")).EnumValue);
+                Assert.Equal("Ana Lima", App.Screens.ClientName);
+                Assert.True(input1Restore().SubItems[3].Checked);
+                Assert.Equal(Resources.ActiveTemplate + " pelmenix-ui-language.act", text("activeConfigurationStatusLabel1"));
             });
         }
         finally
         {
-            choose(0);
+            choose(0, DialogResult.Yes);
         }
         App.Ui(delegate ()
         {
@@ -307,28 +335,26 @@ public class ScreenTests
     }
 
     [Fact]
-    public void PrintGivesOneLandscapePagePerTab()
+    public void PrintWritesOneLandscapePagePerTabToTheDefaultQueue()
     {
-        App.Ui(delegate ()
+        // The default queue is the CUPS PDF queue that .ci/run adds; it writes into ~/PDF.
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        DateTime start = DateTime.Now.AddSeconds(-1);
+        int tabs = 0;
+        App.Ui(delegate () { tabs = App.Screens.GetTab().TabPages.Count; App.Screens.Print(); });
+        string pdf = "";
+        for (int i = 0; i < 600 && !pdf.TrimEnd().EndsWith("%%EOF"); i++)
         {
-            PrintDocument document = (PrintDocument)App.Get(App.Screens, "printDocument1");
-            PrintController printer = document.PrintController;
-            PreviewPrintController preview = new PreviewPrintController();
-            List<bool> landscape = new List<bool>();
-            PrintPageEventHandler printed = delegate (object sender, PrintPageEventArgs e) { landscape.Add(e.PageSettings.Landscape); };
-            document.PrintController = preview;
-            document.PrintPage += printed;
-            try
-            {
-                App.Screens.Print();
-            }
-            finally
-            {
-                document.PrintController = printer;
-                document.PrintPage -= printed;
-            }
-            Assert.Equal(App.Screens.GetTab().TabPages.Count, preview.GetPreviewPageInfo().Length);
-            Assert.Equal(Enumerable.Repeat(true, App.Screens.GetTab().TabPages.Count), landscape);
-        });
+            Thread.Sleep(100);
+            FileInfo file = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).OrderBy(f => f.LastWriteTime).LastOrDefault() : null;
+            pdf = file == null ? "" : Encoding.GetEncoding("ISO-8859-1").GetString(File.ReadAllBytes(file.FullName));
+        }
+        Assert.Equal(tabs, Regex.Matches(pdf, @"/Type\s*/Page[^s]").Count);
+        MatchCollection boxes = Regex.Matches(pdf, @"/MediaBox\s*\[\s*[\d.]+\s+[\d.]+\s+([\d.]+)\s+([\d.]+)\s*\]");
+        Assert.Equal(tabs, boxes.Count);
+        foreach (Match box in boxes)
+        {
+            Assert.True(double.Parse(box.Groups[1].Value, CultureInfo.InvariantCulture) > double.Parse(box.Groups[2].Value, CultureInfo.InvariantCulture), box.Value);
+        }
     }
 }

@@ -1341,8 +1341,8 @@ namespace PELMENIX
 
         /// <summary>
         /// Blocked while online. On OK the text is reloaded and the connection list rebuilt. The
-        /// layout is saved and restored onto the new panel instances, and a new configuration is
-        /// started.
+        /// layout is saved and restored onto the new panel instances, which are given what the
+        /// old ones showed, and a new configuration is started.
         /// </summary>
         public void OnChangeUILanguage(object sender, EventArgs e)
         {
@@ -1353,6 +1353,11 @@ namespace PELMENIX
             }
 
             UILanguageForm dialog = new UILanguageForm();
+            bool isDirty = activeConfigurationStatusLabel1.Text.EndsWith(" *");
+            // The screens go into the device model while the restore rows still carry the old
+            // language's text, so that a No to the reset below leaves them as they were.
+            screensForm.SyncAllInputControls(SyncDirection.FromControlToDevice);
+            SetTitle(isDirty);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 NTTUtils.LoadTextFromResource(this, Resources.Culture);
@@ -1360,8 +1365,17 @@ namespace PELMENIX
                 // Refresh the combobox lists for connections
                 InitConnectionToolStrip();
                 SaveDockableForms();
+                string[] clientInfo = { screensForm.ClientName, screensForm.ClientAddress, screensForm.ClientPhone, screensForm.ClientNotes, screensForm.ClientInstallerCode, screensForm.ClientInstallDate };
                 InitDockableForms();
                 UpdateConnectionStatus();
+                screensForm.SyncAllInputControls(SyncDirection.FromDeviceToControl);
+                screensForm.ClientName = clientInfo[0];
+                screensForm.ClientAddress = clientInfo[1];
+                screensForm.ClientPhone = clientInfo[2];
+                screensForm.ClientNotes = clientInfo[3];
+                screensForm.ClientInstallerCode = clientInfo[4];
+                screensForm.ClientInstallDate = clientInfo[5];
+                SetTitle(isDirty);
                 this.OnNew(null, null);
             }
         }

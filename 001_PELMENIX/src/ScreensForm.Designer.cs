@@ -633,6 +633,7 @@ namespace PELMENIX
             // 
             // printDocument1
             // 
+            this.printDocument1.DefaultPageSettings.Landscape = true;
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
             this.printDocument1.QueryPageSettings += new System.Drawing.Printing.QueryPageSettingsEventHandler(this.printDocument1_QueryPageSettings);
             // 
