@@ -249,6 +249,11 @@ public class DeviceTests : IDisposable
             form.Show();
             ((ComboBox)App.Get(form, "comboBox1")).SelectedItem = "Portuguese";
             App.Call(form, "OnSend", null, EventArgs.Empty);
+            Assert.Equal(Resources.SettingDeviceLanguaeDone, ((Label)App.Get(form, "statusLabel")).Text);
+            // With no language chosen there is no section to send, and the send fails.
+            ((ComboBox)App.Get(form, "comboBox1")).SelectedIndex = -1;
+            App.Call(form, "OnSend", null, EventArgs.Empty);
+            Assert.Equal(Resources.SettingDeviceLanguaeFail, ((Label)App.Get(form, "statusLabel")).Text);
             form.Close();
         });
         IConfig portuguese = new IniConfigSource("language.def").Configs["Portuguese"];

@@ -141,6 +141,30 @@ public class ScreenTests
             Assert.Equal("Message 2", input1(false).SubItems[1].Control.Text);
             Assert.True(input1(true).SubItems[9].Checked);
 
+            // A change made with the keyboard opens no list: the combo is entered, then each key
+            // commits the next message.
+            ComboBox voiceCombo = (ComboBox)input1(false).SubItems[1].Control;
+            App.Call(voiceCombo, "OnEnter", EventArgs.Empty);
+            voiceCombo.SelectedIndex = 3;
+            App.Call(voiceCombo, "OnSelectionChangeCommitted", EventArgs.Empty);
+            Assert.Equal(PELMENIX_EVENT_BITS.Reset_All, DeviceScreen.GetValueEx("V2RE"));
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("V3RE"));
+            voiceCombo.SelectedIndex = 4;
+            App.Call(voiceCombo, "OnSelectionChangeCommitted", EventArgs.Empty);
+            Assert.Equal(PELMENIX_EVENT_BITS.Reset_All, DeviceScreen.GetValueEx("V3RE"));
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("V4RE"));
+
+            // With no combo shown, as when the row is not being edited, its text carries the
+            // message both ways.
+            input1(false).SubItems[1].Control = null;
+            DeviceScreen.SetValueEx("V4RE", PELMENIX_EVENT_BITS.Reset_All.ToString());
+            DeviceScreen.SetValueEx("V1RE", PELMENIX_EVENT_BITS.Input_1.ToString());
+            list.SyncData(SyncDirection.FromDeviceToControl);
+            Assert.Equal("Message 1", input1(false).SubItems[1].Text);
+            list.SyncData(SyncDirection.FromControlToDevice);
+            Assert.Equal(PELMENIX_EVENT_BITS.Input_1, DeviceScreen.GetValueEx("V1RE"));
+            input1(false).SubItems[1].Control = voiceCombo;
+
             // A user's click on destination 2 of the Input 1 event row.
             int x = list.Columns[0].Width + list.Columns[1].Width + list.Columns[2].Width + 20;
             int y = (list.Items.Cast<GLVItem>().ToList().IndexOf(input1(false)) + 1) * 22 + 11 + list.AutoScrollPosition.Y;

@@ -204,22 +204,37 @@ namespace PELMENIX
 				statusLabel.Text = PELMENIX.Properties.Resources.SettingDeviceLanguaeWait;
 				// Repaints the status text before the blocking SetVars call.
 				Application.DoEvents();				
-				// The file is read again on every send, so edits to it apply without reopening the
-				// dialog.
-				IniDocument iniDoc = new IniDocument( cfgFile, IniFileType.WindowsStyle );
-				IniConfigSource source = new IniConfigSource( iniDoc );
-				IConfig config = source.Configs[language];			
-				System.Collections.Specialized.StringDictionary colIn = new System.Collections.Specialized.StringDictionary();
-				// Every key in the chosen section is sent as written, in one SetVars call.
-				foreach(string key in config.GetKeys())
+				bool bSuccess = false;
+				// A file that cannot be read, or no section for the language (none chosen, say),
+				// fails the send.
+				try
 				{
-					string val = config.GetString(key, "");
-					colIn.Add(key, val);
+					// The file is read again on every send, so edits to it apply without reopening
+					// the dialog.
+					IniDocument iniDoc = new IniDocument( cfgFile, IniFileType.WindowsStyle );
+					IniConfigSource source = new IniConfigSource( iniDoc );
+					IConfig config = source.Configs[language];			
+					if(config != null)
+					{
+						System.Collections.Specialized.StringDictionary colIn = new System.Collections.Specialized.StringDictionary();
+						// Every key in the chosen section is sent as written, in one SetVars call.
+						foreach(string key in config.GetKeys())
+						{
+							string val = config.GetString(key, "");
+							colIn.Add(key, val);
+						}
+							
+						bSuccess = protocol.SetVars(colIn);
+					}
 				}
-					
-				bool bSuccess = protocol.SetVars(colIn);
+				catch(Exception)
+				{
+				}
+				finally
+				{
+					this.Cursor = Cursors.Default;
+				}
 				statusLabel.Text = bSuccess ? PELMENIX.Properties.Resources.SettingDeviceLanguaeDone : PELMENIX.Properties.Resources.SettingDeviceLanguaeFail;
-				this.Cursor = Cursors.Default;
 			}
 			else
 			{

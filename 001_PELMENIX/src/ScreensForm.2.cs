@@ -41,6 +41,7 @@ namespace PELMENIX
             Helper.GetActiveProtocol().Resume();
             DeviceTasksForm form = new DeviceTasksForm(mainForm, DeviceTasksForm.DeviceOperation.SendAll, null);
             form.ShowDialog();
+            form.Dispose();
         }
 
         public void ReceiveScreen()
@@ -209,6 +210,9 @@ namespace PELMENIX
         {
             Graphics mygraphics = CreateGraphics();
             Size s = Size;
+            // The previous tab's capture has been drawn, so its bitmap is released first.
+            if (memoryImage != null)
+                memoryImage.Dispose();
             memoryImage = new Bitmap(s.Width, s.Height, mygraphics);
             Graphics memoryGraphics = Graphics.FromImage(memoryImage);
             IntPtr dc1 = mygraphics.GetHdc();
@@ -219,6 +223,8 @@ namespace PELMENIX
             BitBlt(dc2, 0, 0, width, ClientRectangle.Height, dc1, 0, 0, 13369376);
             mygraphics.ReleaseHdc(dc1);
             memoryGraphics.ReleaseHdc(dc2);
+            mygraphics.Dispose();
+            memoryGraphics.Dispose();
         }
 
         private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -614,13 +620,16 @@ namespace PELMENIX
 
                         if (!isRestore)
                         {
-                            ComboBox combo = (ComboBox)item.SubItems[1].Control;
-                            if (combo != null && combo.SelectedIndex > 0)
+                            // The voice column's text holds the row's message, whether or not its
+                            // combo is shown; rows with no voice column have an empty text.
+                            string voice = item.SubItems[1].Text;
+                            int voiceIndex = voice == "" ? 0 : (int)CALTEVEXUtils.GetEnumByDescription(typeof(VOICE_MESSAGES_ENUM), voice);
+                            if (voiceIndex > 0)
                             {
-                                // Combo index 0 means no message. Index k goes into slot k-1,
-                                // which is written as Vk. For example, index 2 goes into
+                                // Index 0 means no message. Index k goes into slot k-1, which is
+                                // written as Vk. For example, index 2 goes into
                                 // followMeVoiceBits[1] and is sent as V2 with the RE suffix.
-                                followMeVoiceBits[combo.SelectedIndex - 1] |= evBit;
+                                followMeVoiceBits[voiceIndex - 1] |= evBit;
                             }
                         }
 
@@ -686,6 +695,7 @@ namespace PELMENIX
                                 {
                                     combo.SelectedIndex = 0;
                                 }
+                                VOICE_MESSAGES_ENUM voice = VOICE_MESSAGES_ENUM.No_Message;
 
                                 // No break here. If an event is set in more than one voice slot,
                                 // the highest slot wins: an event in V1 and V3 shows message 3.
@@ -695,11 +705,18 @@ namespace PELMENIX
                                     // present in the mask.
                                     if ((evBit & followMeVoiceBits[i]) == evBit)
                                     {
+                                        voice = (VOICE_MESSAGES_ENUM)(i + 1);
                                         if (combo != null)
                                         {
                                             combo.SelectedIndex = i + 1;
                                         }
                                     }
+                                }
+                                // The row's text shows the message even when no combo is shown.
+                                // Rows with no voice column keep their empty text.
+                                if (!item.SubItems[1].DisableEmbeddedControl)
+                                {
+                                    item.SubItems[1].Text = CALTEVEXUtils.GetEnumKeyDescription(voice);
                                 }
                             }
 
@@ -732,6 +749,7 @@ namespace PELMENIX
                 ComboBox combo = (ComboBox)args.Control;
                 combo.SelectionChangeCommitted += new System.EventHandler(ComboBox_SelectionChangeCommitted);
                 combo.DropDown += new System.EventHandler(this.comboBox_DropDown);
+                combo.Enter += new System.EventHandler(this.comboBox_DropDown);
 
                 combo.DropDownStyle = ComboBoxStyle.DropDownList;
                 // Items are added in enum order, so SelectedIndex follows the enum order that
@@ -756,7 +774,8 @@ namespace PELMENIX
 
         /// <summary>
         /// Keeps the text from before the change so the after-edit handler can clear the event from
-        /// its old voice slot.
+        /// its old voice slot. Runs when the combo is entered as well as when it drops down, since a
+        /// change made with the keyboard opens no list.
         /// </summary>
         private void comboBox_DropDown(object sender, EventArgs e)
         {
@@ -780,8 +799,9 @@ namespace PELMENIX
         {
             if (args.Column == 1)
             {
-                // The text from before the edit was stored by comboBox_DropDown. An empty text, as
-                // on restore rows and rows with no voice column, means nothing to recompute.
+                // The text from before the edit was stored by comboBox_DropDown, or by the edit
+                // before this one. An empty text, as on restore rows and rows with no voice column,
+                // means nothing to recompute.
                 string old = (string)args.Item.SubItems[1].Tag;
                 if (old == "")
                     return;
@@ -791,6 +811,8 @@ namespace PELMENIX
                 int oldInt = (int)Enum.Parse(typeof(VOICE_MESSAGES_ENUM), old.Replace(' ', '_'));
 
                 string newTxt = args.Item.SubItems[1].Text;
+                // The next edit with no drop-down in between starts from this text.
+                args.Item.SubItems[1].Tag = newTxt;
                 if (newTxt == "")
                     return;
 

@@ -1040,6 +1040,9 @@ namespace PELMENIX
 		{
 			ContextMenuStrip menu = (ContextMenuStrip)sender;
 			Control control = menu.SourceControl;
+			// An inner field of an IP control is offered as its parent, which carries the tag.
+			if (control.Parent is IPAddressControlLib.IPAddressControl)
+				control = control.Parent;
 			// The single-field send is only offered when the device is online and SMS is enabled.
 			// Untagged controls and MSCF are never offered.
 			if (!mainForm.IsOnline || !mainForm.IsSMS || (control.Tag == null) || (control.Tag.ToString() == "MSCF"))
@@ -1057,18 +1060,19 @@ namespace PELMENIX
         {
             mainForm.SetStatusMessage(Properties.Resources.WritingConfigurationParameterViaSMS);
 
+            bool bSuccess;
             // The right-clicked control may be an inner field of an IP control, and only the
             // parent carries the command tag.
             if (control.Parent is  IPAddressControlLib.IPAddressControl)
             {
-                SyncInputControl(control.Parent, SyncDirection.FromControlToDevice);
+                bSuccess = SyncInputControl(control.Parent, SyncDirection.FromControlToDevice);
             }
             else
             {
-                SyncInputControl(control, SyncDirection.FromControlToDevice);
+                bSuccess = SyncInputControl(control, SyncDirection.FromControlToDevice);
             }
 
-            mainForm.SetStatusMessage(Properties.Resources.WritingConfigurationParameterViaSMSDone);
+            mainForm.SetStatusMessage(bSuccess ? Properties.Resources.WritingConfigurationParameterViaSMSDone : Properties.Resources.OperationFailed);
 
         }
         /// <summary>
@@ -1102,6 +1106,7 @@ namespace PELMENIX
             // text must equal the screen name in the device model.
             DeviceTasksForm dtf = new DeviceTasksForm(mainForm, DeviceTasksForm.DeviceOperation.SendScreen, DeviceScreen.GetScreen(this.tabControlScreens.SelectedTab.Text));
             dtf.ShowDialog();
+            dtf.Dispose();
         }
         #endregion
 
