@@ -205,6 +205,8 @@ namespace SelteTix
                 {
                     e.Graphics.DrawLine(pen, 0, y, rect.Width, y);
                 }
+                pen.Dispose();
+                penD.Dispose();
                 
             }
 
@@ -220,6 +222,7 @@ namespace SelteTix
                         Color.Transparent);
 
                     e.Graphics.FillRectangle(diagonalBrush, marker_rect.rect);
+                    diagonalBrush.Dispose();
                 }
             }
             // Runs last so Paint event handlers draw over the grid and markers.
