@@ -14,7 +14,7 @@ dotnet build "$here/DeviceStandIn.csproj" -nologo -v q >"$work/build.log" || { c
 socat pty,raw,echo=0,link="$work/device" pty,raw,echo=0,link="$work/app" &
 socat_pid=$!
 for i in $(seq 50); do [ -e "$work/device" ] && [ -e "$work/app" ] && break; sleep 0.1; done
-mono "$here/bin/Debug/net48/DeviceStandIn.exe" "$work/device" "$root/001_PELMENIX/src/device.def" "$code" >"$work/device.log" 2>&1 &
+mono "$here/bin/Debug/net48/DeviceStandIn.exe" "$work/device" "$root/PELMENIX/src/device.def" "$code" >"$work/device.log" 2>&1 &
 standin_pid=$!
 for i in $(seq 100); do grep -qs "device ready" "$work/device.log" && break; sleep 0.1; done
 
