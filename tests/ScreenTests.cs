@@ -292,7 +292,7 @@ public class ScreenTests
             App.Ui(delegate ()
             {
                 Assert.Equal("&Arquivo", text("fileToolStripMenuItem1"));
-                Assert.Equal("Enviar tudo", text("toolStripButton1"));
+                Assert.Equal("Enviar tudo", text("sendAllToolStripButton"));
                 Assert.Equal("Parâmetros de configuração padrão carregados.", text("StatusLabel"));
                 Assert.Equal("Ajuda", App.Main.helpForm.TabText);
 
@@ -326,7 +326,7 @@ public class ScreenTests
         App.Ui(delegate ()
         {
             Assert.Equal("&File", text("fileToolStripMenuItem1"));
-            Assert.Equal("Send all", text("toolStripButton1"));
+            Assert.Equal("Send all", text("sendAllToolStripButton"));
             Assert.Equal("Default configuration parameters loaded.", text("StatusLabel"));
         });
     }
@@ -342,7 +342,7 @@ public class ScreenTests
             App.Call(App.Main, "SaveDockableForms");
             Assert.DoesNotContain("PELMENIX.HelpForm", File.ReadAllText(layout));
 
-            ((ToolStripMenuItem)App.Get(App.Main, "viewHelpPaToolStripMenuItem")).PerformClick();
+            ((ToolStripMenuItem)App.Get(App.Main, "helpPanelToolStripMenuItem")).PerformClick();
             ((ToolStripMenuItem)App.Get(App.Main, "systemLogPanelToolStripMenuItem")).PerformClick();
             Assert.True(App.Main.helpForm.Visible);
             Assert.True(App.Main.loggerForm.Visible);

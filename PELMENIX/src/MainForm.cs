@@ -37,17 +37,17 @@ namespace PELMENIX
         private ToolStripSeparator toolStripSeparator9;
         private ToolStripMenuItem exitToolStripMenuItem1;
         private ToolStripMenuItem editToolStripMenuItem;
-        private ToolStripMenuItem undoToolStripMenuItem;
-        private ToolStripMenuItem redoToolStripMenuItem;
-        private ToolStripMenuItem cutToolStripMenuItem;
+        private ToolStripMenuItem sendScreenToolStripMenuItem;
+        private ToolStripMenuItem receiveScreenToolStripMenuItem;
+        private ToolStripMenuItem resetScreenToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator10;
-        private ToolStripMenuItem copyToolStripMenuItem;
-        private ToolStripMenuItem pasteToolStripMenuItem;
-        private ToolStripMenuItem selectAllToolStripMenuItem;
+        private ToolStripMenuItem sendAllToolStripMenuItem;
+        private ToolStripMenuItem receiveAllToolStripMenuItem;
+        private ToolStripMenuItem resetAllToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator14;
         private ToolStripMenuItem toolsToolStripMenuItem;
-        private ToolStripMenuItem customizeToolStripMenuItem;
-        private ToolStripMenuItem optionsToolStripMenuItem;
+        private ToolStripMenuItem uiLanguageToolStripMenuItem;
+        private ToolStripMenuItem deviceLanguageToolStripMenuItem;
         private ToolStripMenuItem setModuleClockToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem1;
         private ToolStripMenuItem aboutToolStripMenuItem1;
@@ -63,10 +63,10 @@ namespace PELMENIX
         private ToolStripButton newToolStripButton1;
         private ToolStripButton openToolStripButton1;
         private ToolStripButton saveToolStripButton1;
-        private ToolStripButton toolStripButton1;
-        private ToolStripButton toolStripButton2;
-        private ToolStripButton toolStripButton5;
-        private ToolStripButton toolStripButton7;
+        private ToolStripButton sendAllToolStripButton;
+        private ToolStripButton receiveAllToolStripButton;
+        private ToolStripButton sendScreenToolStripButton;
+        private ToolStripButton receiveScreenToolStripButton;
 
         private ToolStrip connectionBar;
         private ToolStripLabel ToolBoxConnection_LabelConnections;
@@ -86,7 +86,7 @@ namespace PELMENIX
         public ScreensForm screensForm;
         public LoggerForm loggerForm;
         public HelpForm helpForm;
-        private ToolStripMenuItem viewHelpPaToolStripMenuItem;
+        private ToolStripMenuItem helpPanelToolStripMenuItem;
         private ToolStripMenuItem systemLogPanelToolStripMenuItem;
         private ToolStripStatusLabel activeConfigurationStatusLabel1;
 
@@ -143,20 +143,20 @@ namespace PELMENIX
             this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.undoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.redoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.cutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendScreenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.receiveScreenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.resetScreenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
-            this.copyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pasteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.selectAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.receiveAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.resetAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator14 = new System.Windows.Forms.ToolStripSeparator();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.customizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uiLanguageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deviceLanguageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setModuleClockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.viewHelpPaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpPanelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.systemLogPanelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.statusBar = new System.Windows.Forms.StatusStrip();
@@ -184,11 +184,11 @@ namespace PELMENIX
             this.openToolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.saveToolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+            this.sendAllToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.receiveAllToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
+            this.sendScreenToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.receiveScreenToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.menuBar.SuspendLayout();
             this.statusBar.SuspendLayout();
             this.connectionBar.SuspendLayout();
@@ -295,75 +295,75 @@ namespace PELMENIX
             // editToolStripMenuItem
             // 
             this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.undoToolStripMenuItem,
-            this.redoToolStripMenuItem,
-            this.cutToolStripMenuItem,
+            this.sendScreenToolStripMenuItem,
+            this.receiveScreenToolStripMenuItem,
+            this.resetScreenToolStripMenuItem,
             this.toolStripSeparator10,
-            this.copyToolStripMenuItem,
-            this.pasteToolStripMenuItem,
-            this.selectAllToolStripMenuItem,
+            this.sendAllToolStripMenuItem,
+            this.receiveAllToolStripMenuItem,
+            this.resetAllToolStripMenuItem,
             this.toolStripSeparator14});
             this.editToolStripMenuItem.Name = "editToolStripMenuItem";
             resources.ApplyResources(this.editToolStripMenuItem, "editToolStripMenuItem");
             // 
-            // undoToolStripMenuItem
+            // sendScreenToolStripMenuItem
             // 
-            this.undoToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.upload;
-            this.undoToolStripMenuItem.Name = "undoToolStripMenuItem";
-            resources.ApplyResources(this.undoToolStripMenuItem, "undoToolStripMenuItem");
-            this.undoToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.undoToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.undoToolStripMenuItem.Click += new System.EventHandler(this.OnSendScreen);
+            this.sendScreenToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.upload;
+            this.sendScreenToolStripMenuItem.Name = "sendScreenToolStripMenuItem";
+            resources.ApplyResources(this.sendScreenToolStripMenuItem, "sendScreenToolStripMenuItem");
+            this.sendScreenToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.sendScreenToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.sendScreenToolStripMenuItem.Click += new System.EventHandler(this.OnSendScreen);
             // 
-            // redoToolStripMenuItem
+            // receiveScreenToolStripMenuItem
             // 
-            this.redoToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.download;
-            this.redoToolStripMenuItem.Name = "redoToolStripMenuItem";
-            resources.ApplyResources(this.redoToolStripMenuItem, "redoToolStripMenuItem");
-            this.redoToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.redoToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.redoToolStripMenuItem.Click += new System.EventHandler(this.OnReceiveScreen);
+            this.receiveScreenToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.download;
+            this.receiveScreenToolStripMenuItem.Name = "receiveScreenToolStripMenuItem";
+            resources.ApplyResources(this.receiveScreenToolStripMenuItem, "receiveScreenToolStripMenuItem");
+            this.receiveScreenToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.receiveScreenToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.receiveScreenToolStripMenuItem.Click += new System.EventHandler(this.OnReceiveScreen);
             // 
-            // cutToolStripMenuItem
+            // resetScreenToolStripMenuItem
             // 
-            this.cutToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.reset;
-            resources.ApplyResources(this.cutToolStripMenuItem, "cutToolStripMenuItem");
-            this.cutToolStripMenuItem.Name = "cutToolStripMenuItem";
-            this.cutToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.cutToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.cutToolStripMenuItem.Click += new System.EventHandler(this.OnResetScreen);
+            this.resetScreenToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.reset;
+            resources.ApplyResources(this.resetScreenToolStripMenuItem, "resetScreenToolStripMenuItem");
+            this.resetScreenToolStripMenuItem.Name = "resetScreenToolStripMenuItem";
+            this.resetScreenToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.resetScreenToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.resetScreenToolStripMenuItem.Click += new System.EventHandler(this.OnResetScreen);
             // 
             // toolStripSeparator10
             // 
             this.toolStripSeparator10.Name = "toolStripSeparator10";
             resources.ApplyResources(this.toolStripSeparator10, "toolStripSeparator10");
             // 
-            // copyToolStripMenuItem
+            // sendAllToolStripMenuItem
             // 
-            this.copyToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.upload;
-            resources.ApplyResources(this.copyToolStripMenuItem, "copyToolStripMenuItem");
-            this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
-            this.copyToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.copyToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.copyToolStripMenuItem.Click += new System.EventHandler(this.OnSendAll);
+            this.sendAllToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.upload;
+            resources.ApplyResources(this.sendAllToolStripMenuItem, "sendAllToolStripMenuItem");
+            this.sendAllToolStripMenuItem.Name = "sendAllToolStripMenuItem";
+            this.sendAllToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.sendAllToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.sendAllToolStripMenuItem.Click += new System.EventHandler(this.OnSendAll);
             // 
-            // pasteToolStripMenuItem
+            // receiveAllToolStripMenuItem
             // 
-            this.pasteToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.download;
-            resources.ApplyResources(this.pasteToolStripMenuItem, "pasteToolStripMenuItem");
-            this.pasteToolStripMenuItem.Name = "pasteToolStripMenuItem";
-            this.pasteToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.pasteToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.pasteToolStripMenuItem.Click += new System.EventHandler(this.OnReceiveAll);
+            this.receiveAllToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.download;
+            resources.ApplyResources(this.receiveAllToolStripMenuItem, "receiveAllToolStripMenuItem");
+            this.receiveAllToolStripMenuItem.Name = "receiveAllToolStripMenuItem";
+            this.receiveAllToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.receiveAllToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.receiveAllToolStripMenuItem.Click += new System.EventHandler(this.OnReceiveAll);
             // 
-            // selectAllToolStripMenuItem
+            // resetAllToolStripMenuItem
             // 
-            this.selectAllToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.reset;
-            this.selectAllToolStripMenuItem.Name = "selectAllToolStripMenuItem";
-            resources.ApplyResources(this.selectAllToolStripMenuItem, "selectAllToolStripMenuItem");
-            this.selectAllToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.selectAllToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.selectAllToolStripMenuItem.Click += new System.EventHandler(this.OnResetAll);
+            this.resetAllToolStripMenuItem.Image = global::PELMENIX.Properties.Resources.reset;
+            this.resetAllToolStripMenuItem.Name = "resetAllToolStripMenuItem";
+            resources.ApplyResources(this.resetAllToolStripMenuItem, "resetAllToolStripMenuItem");
+            this.resetAllToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.resetAllToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.resetAllToolStripMenuItem.Click += new System.EventHandler(this.OnResetAll);
             // 
             // toolStripSeparator14
             // 
@@ -373,27 +373,27 @@ namespace PELMENIX
             // toolsToolStripMenuItem
             // 
             this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.customizeToolStripMenuItem,
-            this.optionsToolStripMenuItem,
+            this.uiLanguageToolStripMenuItem,
+            this.deviceLanguageToolStripMenuItem,
             this.setModuleClockToolStripMenuItem});
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             resources.ApplyResources(this.toolsToolStripMenuItem, "toolsToolStripMenuItem");
             // 
-            // customizeToolStripMenuItem
+            // uiLanguageToolStripMenuItem
             // 
-            this.customizeToolStripMenuItem.Name = "customizeToolStripMenuItem";
-            resources.ApplyResources(this.customizeToolStripMenuItem, "customizeToolStripMenuItem");
-            this.customizeToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.customizeToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.customizeToolStripMenuItem.Click += new System.EventHandler(this.OnChangeUILanguage);
+            this.uiLanguageToolStripMenuItem.Name = "uiLanguageToolStripMenuItem";
+            resources.ApplyResources(this.uiLanguageToolStripMenuItem, "uiLanguageToolStripMenuItem");
+            this.uiLanguageToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.uiLanguageToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.uiLanguageToolStripMenuItem.Click += new System.EventHandler(this.OnChangeUILanguage);
             // 
-            // optionsToolStripMenuItem
+            // deviceLanguageToolStripMenuItem
             // 
-            this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
-            resources.ApplyResources(this.optionsToolStripMenuItem, "optionsToolStripMenuItem");
-            this.optionsToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
-            this.optionsToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
-            this.optionsToolStripMenuItem.Click += new System.EventHandler(this.OnSetDeviceLanguageParameters);
+            this.deviceLanguageToolStripMenuItem.Name = "deviceLanguageToolStripMenuItem";
+            resources.ApplyResources(this.deviceLanguageToolStripMenuItem, "deviceLanguageToolStripMenuItem");
+            this.deviceLanguageToolStripMenuItem.MouseLeave += new System.EventHandler(this.Control_MouseLeave);
+            this.deviceLanguageToolStripMenuItem.MouseEnter += new System.EventHandler(this.Control_MouseEnter);
+            this.deviceLanguageToolStripMenuItem.Click += new System.EventHandler(this.OnSetDeviceLanguageParameters);
             // 
             // setModuleClockToolStripMenuItem
             // 
@@ -406,17 +406,17 @@ namespace PELMENIX
             // helpToolStripMenuItem1
             // 
             this.helpToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.viewHelpPaToolStripMenuItem,
+            this.helpPanelToolStripMenuItem,
             this.systemLogPanelToolStripMenuItem,
             this.aboutToolStripMenuItem1});
             this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
             resources.ApplyResources(this.helpToolStripMenuItem1, "helpToolStripMenuItem1");
             // 
-            // viewHelpPaToolStripMenuItem
+            // helpPanelToolStripMenuItem
             // 
-            this.viewHelpPaToolStripMenuItem.Name = "viewHelpPaToolStripMenuItem";
-            resources.ApplyResources(this.viewHelpPaToolStripMenuItem, "viewHelpPaToolStripMenuItem");
-            this.viewHelpPaToolStripMenuItem.Click += new System.EventHandler(this.helpPanelToolStripMenuItem_Click);
+            this.helpPanelToolStripMenuItem.Name = "helpPanelToolStripMenuItem";
+            resources.ApplyResources(this.helpPanelToolStripMenuItem, "helpPanelToolStripMenuItem");
+            this.helpPanelToolStripMenuItem.Click += new System.EventHandler(this.helpPanelToolStripMenuItem_Click);
             // 
             // systemLogPanelToolStripMenuItem
             // 
@@ -579,11 +579,11 @@ namespace PELMENIX
             this.openToolStripButton1,
             this.saveToolStripButton1,
             this.toolStripSeparator1,
-            this.toolStripButton1,
-            this.toolStripButton2,
+            this.sendAllToolStripButton,
+            this.receiveAllToolStripButton,
             this.toolStripSeparator2,
-            this.toolStripButton5,
-            this.toolStripButton7});
+            this.sendScreenToolStripButton,
+            this.receiveScreenToolStripButton});
             resources.ApplyResources(this.toolBar, "toolBar");
             this.toolBar.Name = "toolBar";
             // 
@@ -613,40 +613,40 @@ namespace PELMENIX
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             resources.ApplyResources(this.toolStripSeparator1, "toolStripSeparator1");
             // 
-            // toolStripButton1
+            // sendAllToolStripButton
             // 
-            this.toolStripButton1.BackColor = System.Drawing.SystemColors.Control;
-            this.toolStripButton1.Image = global::PELMENIX.Properties.Resources.upload;
-            resources.ApplyResources(this.toolStripButton1, "toolStripButton1");
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Click += new System.EventHandler(this.OnSendAll);
+            this.sendAllToolStripButton.BackColor = System.Drawing.SystemColors.Control;
+            this.sendAllToolStripButton.Image = global::PELMENIX.Properties.Resources.upload;
+            resources.ApplyResources(this.sendAllToolStripButton, "sendAllToolStripButton");
+            this.sendAllToolStripButton.Name = "sendAllToolStripButton";
+            this.sendAllToolStripButton.Click += new System.EventHandler(this.OnSendAll);
             // 
-            // toolStripButton2
+            // receiveAllToolStripButton
             // 
-            this.toolStripButton2.BackColor = System.Drawing.SystemColors.Control;
-            this.toolStripButton2.Image = global::PELMENIX.Properties.Resources.download;
-            resources.ApplyResources(this.toolStripButton2, "toolStripButton2");
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Click += new System.EventHandler(this.OnReceiveAll);
+            this.receiveAllToolStripButton.BackColor = System.Drawing.SystemColors.Control;
+            this.receiveAllToolStripButton.Image = global::PELMENIX.Properties.Resources.download;
+            resources.ApplyResources(this.receiveAllToolStripButton, "receiveAllToolStripButton");
+            this.receiveAllToolStripButton.Name = "receiveAllToolStripButton";
+            this.receiveAllToolStripButton.Click += new System.EventHandler(this.OnReceiveAll);
             // 
             // toolStripSeparator2
             // 
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             resources.ApplyResources(this.toolStripSeparator2, "toolStripSeparator2");
             // 
-            // toolStripButton5
+            // sendScreenToolStripButton
             // 
-            this.toolStripButton5.Image = global::PELMENIX.Properties.Resources.upload;
-            resources.ApplyResources(this.toolStripButton5, "toolStripButton5");
-            this.toolStripButton5.Name = "toolStripButton5";
-            this.toolStripButton5.Click += new System.EventHandler(this.OnSendScreen);
+            this.sendScreenToolStripButton.Image = global::PELMENIX.Properties.Resources.upload;
+            resources.ApplyResources(this.sendScreenToolStripButton, "sendScreenToolStripButton");
+            this.sendScreenToolStripButton.Name = "sendScreenToolStripButton";
+            this.sendScreenToolStripButton.Click += new System.EventHandler(this.OnSendScreen);
             // 
-            // toolStripButton7
+            // receiveScreenToolStripButton
             // 
-            this.toolStripButton7.Image = global::PELMENIX.Properties.Resources.download;
-            resources.ApplyResources(this.toolStripButton7, "toolStripButton7");
-            this.toolStripButton7.Name = "toolStripButton7";
-            this.toolStripButton7.Click += new System.EventHandler(this.OnReceiveScreen);
+            this.receiveScreenToolStripButton.Image = global::PELMENIX.Properties.Resources.download;
+            resources.ApplyResources(this.receiveScreenToolStripButton, "receiveScreenToolStripButton");
+            this.receiveScreenToolStripButton.Name = "receiveScreenToolStripButton";
+            this.receiveScreenToolStripButton.Click += new System.EventHandler(this.OnReceiveScreen);
             // 
             // MainForm
             // 
