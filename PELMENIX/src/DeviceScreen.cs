@@ -382,9 +382,8 @@ namespace PELMENIX
 				config = new IniConfigSource(configFile);
 				bIsFileExists = true;
 			}
-			catch(Exception E)
+			catch(Exception)
 			{
-				string test = E.Message;
 				config = new IniConfigSource();
 			}
 			

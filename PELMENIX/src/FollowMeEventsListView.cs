@@ -441,11 +441,11 @@ namespace PELMENIX
                 // Value 0 is the no-message entry. It has no V slot, so it is not written.
                 if (oldInt > 0)
                 {
-                    DeviceScreen.SetValueEx("V" + oldInt + "RE", oldVoice.ToString());
+                    DeviceScreen.SetValueEx("V" + oldInt + Constants.RE, oldVoice.ToString());
                 }
                 if (newInt > 0)
                 {
-                    DeviceScreen.SetValueEx("V" + newInt + "RE", newVoice.ToString());
+                    DeviceScreen.SetValueEx("V" + newInt + Constants.RE, newVoice.ToString());
                 }
             }
         }

@@ -959,7 +959,6 @@ namespace PELMENIX
             switch (ToolBoxConnection_ComboConnections.SelectedIndex)
             {
                 case 0:
-                    DirectProtocol directProtocol = (DirectProtocol)ToolBoxConnection_ComboConnections.SelectedItem;
                     ToolBoxConnection_LabelInstallerCode.Enabled = false;
                     ToolBoxConnection_TextBoxInstallerCode.Enabled = false;
                     ToolBoxConnection_LabelDestPhone.Enabled = false;
@@ -968,7 +967,6 @@ namespace PELMENIX
                     GetPorts();
                     break;
                 case 1:
-                    DialupProtocol dialupProtocol = (DialupProtocol)ToolBoxConnection_ComboConnections.SelectedItem;
                     ToolBoxConnection_LabelInstallerCode.Enabled = true;
                     ToolBoxConnection_TextBoxInstallerCode.Enabled = true;
                     ToolBoxConnection_LabelDestPhone.Enabled = true;
@@ -980,7 +978,6 @@ namespace PELMENIX
                     GetPorts();
                     break;
                 case 2:
-                    SMSProtocol smsProtocol = (SMSProtocol)ToolBoxConnection_ComboConnections.SelectedItem;
                     ToolBoxConnection_LabelInstallerCode.Enabled = true;
                     ToolBoxConnection_TextBoxInstallerCode.Enabled = true;
                     ToolBoxConnection_LabelDestPhone.Enabled = true;
@@ -1283,8 +1280,7 @@ namespace PELMENIX
             if (activeConfigFile != "")
             {
                 IniConfigSource source = new IniConfigSource(activeConfigFile);
-                IConfig config = null;
-                config = source.Configs["Client Info"];
+                IConfig config = source.Configs["Client Info"];
                 if (config == null)
                 {
                     config = source.AddConfig("Client Info");
@@ -1309,8 +1305,7 @@ namespace PELMENIX
             if (activeConfigFile != "")
             {
                 IniConfigSource source = new IniConfigSource(activeConfigFile);
-                IConfig config = null;
-                config = source.Configs["Client Info"];
+                IConfig config = source.Configs["Client Info"];
                 if (config == null)
                 {
                     config = source.AddConfig("Client Info");
@@ -1361,7 +1356,6 @@ namespace PELMENIX
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 NTTUtils.LoadTextFromResource(this, Resources.Culture);
-                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
                 // Refresh the combobox lists for connections
                 InitConnectionToolStrip();
                 SaveDockableForms();

@@ -28,8 +28,7 @@ namespace PELMENIX
             Nini.Ini.IniDocument resxPELMENIX = new Nini.Ini.IniDocument("device.def", Nini.Ini.IniFileType.WindowsStyle);
             Nini.Config.IniConfigSource deviceConfig = new Nini.Config.IniConfigSource(resxPELMENIX);
 
-            StreamWriter sw = null;
-            sw = new StreamWriter("device.tsv");
+            StreamWriter sw = new StreamWriter("device.tsv");
             sw.AutoFlush = true;    
 
             foreach (Nini.Config.IConfig cp in deviceConfig.Configs)
@@ -264,7 +263,6 @@ namespace PELMENIX
             // handlers.
             if (control is FollowMeEventsListView)
             {
-                FollowMeEventsListView followMeEventsListView = control as FollowMeEventsListView;
                 glacialListView1.Init();
                 return;
             }
@@ -956,7 +954,7 @@ namespace PELMENIX
                 filter = filter & ~(PELMENIX_EVENT_BITS.Input_4);
             }
 
-            clb.EnumValueFilter = (Enum)filter;
+            clb.EnumValueFilter = filter;
 
         }
 
@@ -995,7 +993,7 @@ namespace PELMENIX
                         prop = prop & ~(PELMENIX_EVENT_BITS.Input_4);
                     }
 
-                    clb.EnumValue = (Enum)prop;
+                    clb.EnumValue = prop;
                 }
             }
 

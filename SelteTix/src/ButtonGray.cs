@@ -71,7 +71,7 @@ namespace SelteTix
                 this.ImageLeft = SelteTix.Properties.Resources.Disarm_Button_Disable_Left;
                 this.ImageMiddle = SelteTix.Properties.Resources.Disarm_Button_Disable_Mid;
                 this.ImageRight = SelteTix.Properties.Resources.Disarm_Button_Disable_Right;
-                this.ForeColor = Color.FromArgb(146, 122, 93); ;
+                this.ForeColor = Color.FromArgb(146, 122, 93);
             }
             // Forces a repaint so the swapped images show at once.
             Invalidate();

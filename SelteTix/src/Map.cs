@@ -185,8 +185,6 @@ namespace SelteTix
             {
                 Pen pen = new Pen(Color.FromArgb(224, 224, 224), 1);
                 
-                Pen penD = new Pen(Color.FromArgb(106, 114, 121), 1);
-              
                 Rectangle rect = this.ClientRectangle;
                 // Shrunk by one so the one-pixel border stays inside the client area.
                 rect.Width -= 1;
@@ -206,7 +204,6 @@ namespace SelteTix
                     e.Graphics.DrawLine(pen, 0, y, rect.Width, y);
                 }
                 pen.Dispose();
-                penD.Dispose();
                 
             }
 
