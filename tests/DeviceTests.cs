@@ -184,7 +184,7 @@ public class DeviceTests : IDisposable
         App.Ui(delegate ()
         {
             App.SelectTab("Inputs");
-            ((Button)App.Get(App.Screens, "button1")).PerformClick();
+            ((Button)App.Get(App.Screens, "buttonPortugueseInput1Event")).PerformClick();
         });
         string stored = App.DeviceValue("I1MS");
         Assert.Equal(new IniConfigSource("language.def").Configs["Portuguese"].Get("I1MS"), stored);

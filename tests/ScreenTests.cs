@@ -120,7 +120,7 @@ public class ScreenTests
     {
         App.Ui(delegate ()
         {
-            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "glacialListView1");
+            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "followMeEventsListView");
             Func<bool, GLVItem> input1 = restore => list.Items.Cast<GLVItem>().First(i =>
                 (PELMENIX_EVENT_BITS)i.Tag == PELMENIX_EVENT_BITS.Input_1 && i.Text.Contains(Resources._Restore) == restore);
 
@@ -263,7 +263,7 @@ public class ScreenTests
             Assert.Equal(PELMENIX_EVENT_BITS.Reset_All, (PELMENIX_EVENT_BITS)events.EnumValue);
 
             App.SelectTab("Follow Me Events");
-            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "glacialListView1");
+            FollowMeEventsListView list = (FollowMeEventsListView)App.Get(App.Screens, "followMeEventsListView");
             list.Items[0].SubItems[3].Checked = true;
             ((Button)App.Get(App.Screens, "buttonResetFollowMeEvents")).PerformClick();
             Assert.False(list.Items[0].SubItems[3].Checked);
@@ -282,7 +282,7 @@ public class ScreenTests
                 ((Button)App.Get(dialog, "buttonOK")).PerformClick();
             });
         };
-        Func<GLVItem> input1Restore = () => ((FollowMeEventsListView)App.Get(App.Screens, "glacialListView1")).Items.Cast<GLVItem>().First(i =>
+        Func<GLVItem> input1Restore = () => ((FollowMeEventsListView)App.Get(App.Screens, "followMeEventsListView")).Items.Cast<GLVItem>().First(i =>
             (PELMENIX_EVENT_BITS)i.Tag == PELMENIX_EVENT_BITS.Input_1 && i.Text.Contains(Resources._Restore));
         string file = Path.Combine(Path.GetTempPath(), "pelmenix-ui-language.act");
         File.Delete(file);

@@ -165,8 +165,8 @@ namespace PELMENIX
 			try
 			{
 				IniDocument iniDoc = new IniDocument( cfgFile, IniFileType.WindowsStyle );
-				IniConfigSource iniDoc2 = new IniConfigSource( iniDoc );
-				foreach(IConfig config in iniDoc2.Configs)
+				IniConfigSource source = new IniConfigSource( iniDoc );
+				foreach(IConfig config in source.Configs)
 				{
 					comboBox1.Items.Add(config.Name);
 				}
@@ -188,9 +188,9 @@ namespace PELMENIX
 
 			
 			IniDocument iniDoc = new IniDocument( cfgFile, IniFileType.WindowsStyle );
-			IniConfigSource iniDoc2 = new IniConfigSource( iniDoc );
+			IniConfigSource source = new IniConfigSource( iniDoc );
 		
-			IConfig config = iniDoc2.Configs[language];			
+			IConfig config = source.Configs[language];			
 		}
 			
 		private void OnSend(object sender, System.EventArgs e)

@@ -131,7 +131,7 @@ namespace PELMENIX
 
         public void ResetFollowMeEvents()
         {
-            glacialListView1.Init();
+            followMeEventsListView.Init();
         }
 
         private void OnResetFollowMeEvents(object sender, EventArgs e)
@@ -309,7 +309,7 @@ namespace PELMENIX
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonPortugueseInput1Event_Click(object sender, EventArgs e)
         {
             IProtocol proto = Helper.GetActiveProtocol();
             if (proto != null)
@@ -328,7 +328,7 @@ namespace PELMENIX
                 proto.SetVar("I1MS", resVar);
                 // The value is read back so the box shows what the device stored.
                 proto.GetVar("I1MS", out resVar);
-                textBox54.Text = resVar;          
+                textBoxInput1Event.Text = resVar;          
             }
         }
     }

@@ -48,8 +48,8 @@ namespace PELMENIX
             this.labelCharsLeftOutput3 = new System.Windows.Forms.Label();
             this.labelCharsLeftOutput4 = new System.Windows.Forms.Label();
             this.tabPageInputs = new System.Windows.Forms.TabPage();
-            this.textBox54 = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.textBoxInput1Event = new System.Windows.Forms.TextBox();
+            this.buttonPortugueseInput1Event = new System.Windows.Forms.Button();
             this.labelCharsLeftInput1 = new System.Windows.Forms.Label();
             this.labelCharsLeftInput2 = new System.Windows.Forms.Label();
             this.labelCharsLeftInput3 = new System.Windows.Forms.Label();
@@ -69,7 +69,7 @@ namespace PELMENIX
             this.checkBoxCallDialog = new System.Windows.Forms.CheckBox();
             this.tabPageFollowMe = new System.Windows.Forms.TabPage();
             this.tabPageFollowMeEvents = new System.Windows.Forms.TabPage();
-            this.glacialListView1 = new PELMENIX.FollowMeEventsListView();
+            this.followMeEventsListView = new PELMENIX.FollowMeEventsListView();
             this.buttonResetFollowMeEvents = new System.Windows.Forms.Button();
             this.tabPageMonitoringStation = new System.Windows.Forms.TabPage();
             this.standardParametersButton = new System.Windows.Forms.RadioButton();
@@ -246,7 +246,7 @@ namespace PELMENIX
             // tabPageInputs
             // 
             this.tabPageInputs.AutoScroll = true;
-            this.tabPageInputs.Controls.Add(this.button1);
+            this.tabPageInputs.Controls.Add(this.buttonPortugueseInput1Event);
             this.tabPageInputs.Controls.Add(this.labelInput3Type);
             this.tabPageInputs.Controls.Add(this.cbInput3Type);
             this.tabPageInputs.Controls.Add(this.labelInput4Type);
@@ -269,19 +269,19 @@ namespace PELMENIX
                 int y = 35 + i * 30;
                 AddLabel(this.tabPageInputs, "Input " + (i + 1), 15, y + 3);
                 AddText(this.tabPageInputs, n + "LB", 65, y, 120, charsLeftName[i], 16);
-                AddText(this.tabPageInputs, n + "MS", 210, y, 200, charsLeftEvent[i], 35, (i == 0) ? this.textBox54 : null);
+                AddText(this.tabPageInputs, n + "MS", 210, y, 200, charsLeftEvent[i], 35, (i == 0) ? this.textBoxInput1Event : null);
                 AddText(this.tabPageInputs, n + "MR", 470, y, 200, charsLeftRestore[i], 35);
             }
             // 
-            // button1
+            // buttonPortugueseInput1Event
             // 
-            this.button1.Location = new System.Drawing.Point(433, 34);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(30, 22);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "PT";
-            this.toolTip1.SetToolTip(this.button1, "Write the Portuguese input 1 event SMS from language.def to the device.");
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonPortugueseInput1Event.Location = new System.Drawing.Point(433, 34);
+            this.buttonPortugueseInput1Event.Name = "buttonPortugueseInput1Event";
+            this.buttonPortugueseInput1Event.Size = new System.Drawing.Size(30, 22);
+            this.buttonPortugueseInput1Event.TabIndex = 1;
+            this.buttonPortugueseInput1Event.Text = "PT";
+            this.toolTip1.SetToolTip(this.buttonPortugueseInput1Event, "Write the Portuguese input 1 event SMS from language.def to the device.");
+            this.buttonPortugueseInput1Event.Click += new System.EventHandler(this.buttonPortugueseInput1Event_Click);
             // 
             // labelInput3Type
             // 
@@ -347,7 +347,7 @@ namespace PELMENIX
             // 
             // tabPageFollowMeEvents
             // 
-            this.tabPageFollowMeEvents.Controls.Add(this.glacialListView1);
+            this.tabPageFollowMeEvents.Controls.Add(this.followMeEventsListView);
             this.tabPageFollowMeEvents.Controls.Add(this.buttonResetFollowMeEvents);
             this.tabPageFollowMeEvents.Location = new System.Drawing.Point(4, 22);
             this.tabPageFollowMeEvents.Name = "tabPageFollowMeEvents";
@@ -355,16 +355,16 @@ namespace PELMENIX
             this.tabPageFollowMeEvents.TabIndex = 4;
             this.tabPageFollowMeEvents.Text = "Follow Me Events";
             // 
-            // glacialListView1
+            // followMeEventsListView
             // 
-            this.glacialListView1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.followMeEventsListView.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.glacialListView1.Location = new System.Drawing.Point(10, 10);
-            this.glacialListView1.Name = "glacialListView1";
-            this.glacialListView1.Size = new System.Drawing.Size(872, 515);
-            this.glacialListView1.TabIndex = 0;
-            this.glacialListView1.CellCheckChanged += new GlacialComponents.Controls.GlacialListView.GLVItemCheckEventHandlerDelegate(this.glacialListView1ItemCheck_Handler);
+            this.followMeEventsListView.Location = new System.Drawing.Point(10, 10);
+            this.followMeEventsListView.Name = "followMeEventsListView";
+            this.followMeEventsListView.Size = new System.Drawing.Size(872, 515);
+            this.followMeEventsListView.TabIndex = 0;
+            this.followMeEventsListView.CellCheckChanged += new GlacialComponents.Controls.GlacialListView.GLVItemCheckEventHandlerDelegate(this.followMeEventsListViewItemCheck_Handler);
             // 
             // buttonResetFollowMeEvents
             // 
@@ -774,8 +774,8 @@ namespace PELMENIX
         private System.Windows.Forms.Label labelCharsLeftOutput3;
         private System.Windows.Forms.Label labelCharsLeftOutput4;
         private System.Windows.Forms.TabPage tabPageInputs;
-        private System.Windows.Forms.TextBox textBox54;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.TextBox textBoxInput1Event;
+        private System.Windows.Forms.Button buttonPortugueseInput1Event;
         private System.Windows.Forms.Label labelCharsLeftInput1;
         private System.Windows.Forms.Label labelCharsLeftInput2;
         private System.Windows.Forms.Label labelCharsLeftInput3;
@@ -795,7 +795,7 @@ namespace PELMENIX
         private System.Windows.Forms.CheckBox checkBoxCallDialog;
         private System.Windows.Forms.TabPage tabPageFollowMe;
         private System.Windows.Forms.TabPage tabPageFollowMeEvents;
-        private FollowMeEventsListView glacialListView1;
+        private FollowMeEventsListView followMeEventsListView;
         private System.Windows.Forms.Button buttonResetFollowMeEvents;
         private System.Windows.Forms.TabPage tabPageMonitoringStation;
         private System.Windows.Forms.RadioButton standardParametersButton;

@@ -25,8 +25,8 @@ namespace PELMENIX
         /// </summary>
         static public void SaveResx()
         {
-            Nini.Ini.IniDocument resxPELMENIX = new Nini.Ini.IniDocument("device.def", Nini.Ini.IniFileType.WindowsStyle);
-            Nini.Config.IniConfigSource deviceConfig = new Nini.Config.IniConfigSource(resxPELMENIX);
+            Nini.Ini.IniDocument iniDoc = new Nini.Ini.IniDocument("device.def", Nini.Ini.IniFileType.WindowsStyle);
+            Nini.Config.IniConfigSource deviceConfig = new Nini.Config.IniConfigSource(iniDoc);
 
             StreamWriter sw = new StreamWriter("device.tsv");
             sw.AutoFlush = true;    
@@ -259,11 +259,11 @@ namespace PELMENIX
         /// <param name="control"></param>
         public void InitInputControl(Control control)
         {
-            // The follow-me list is set up through glacialListView1 itself and has no tag-driven
-            // handlers.
+            // The follow-me list is set up through followMeEventsListView itself and has no
+            // tag-driven handlers.
             if (control is FollowMeEventsListView)
             {
-                glacialListView1.Init();
+                followMeEventsListView.Init();
                 return;
             }
             if (control.Tag != null)
@@ -389,7 +389,7 @@ namespace PELMENIX
                 if (control is FollowMeEventsListView)
                 {
                     // The follow-me list syncs itself and its result is returned directly.
-                    return glacialListView1.SyncData(direction);
+                    return followMeEventsListView.SyncData(direction);
                 }
                 if (control.Tag != null)
                 {
@@ -630,7 +630,7 @@ namespace PELMENIX
             OnItemChanged((Control)sender);
         }
 
-        private void glacialListView1ItemCheck_Handler(object source, GlacialComponents.Controls.GlacialListView.GLVItemCheckEventArgs args)
+        private void followMeEventsListViewItemCheck_Handler(object source, GlacialComponents.Controls.GlacialListView.GLVItemCheckEventArgs args)
         {
             OnItemChanged((Control)source);
         }
@@ -1017,8 +1017,8 @@ namespace PELMENIX
             }
 
             // The follow-me list applies the same rule to its input 3 and input 4 columns.
-            glacialListView1.EnableInput3(!(tlfSwitch));	
-			glacialListView1.EnableInput4(!(smsStopfm));	
+            followMeEventsListView.EnableInput3(!(tlfSwitch));	
+			followMeEventsListView.EnableInput4(!(smsStopfm));	
         }
 
 

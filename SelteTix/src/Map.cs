@@ -14,7 +14,7 @@ namespace SelteTix
     /// </summary>
     public class Map : System.Windows.Forms.Form
     {
-        private const int DEFALUT_MARKER_OFFSET = 10;
+        private const int DEFAULT_MARKER_OFFSET = 10;
         private int _grid_size;
         private System.ComponentModel.IContainer components = null;
         private string m_OriginalSize = "";
@@ -121,7 +121,7 @@ namespace SelteTix
 
         public void AddMarker(string component_name, Color color)
         {
-            this.AddMarker(component_name, color, DEFALUT_MARKER_OFFSET);
+            this.AddMarker(component_name, color, DEFAULT_MARKER_OFFSET);
         }
 
         public void RemoveMarker(string component_name)
