@@ -9,7 +9,7 @@ using SelteTix;
 using Xunit;
 
 /// <summary>
-/// The jobs that talk to the module, run against the device stand-in on DEVICE_PORT.
+/// What the program does with the module, run against the device stand-in on DEVICE_PORT.
 /// </summary>
 [Collection("App")]
 public class DeviceTests : IDisposable
@@ -249,11 +249,11 @@ public class DeviceTests : IDisposable
             form.Show();
             ((ComboBox)App.Get(form, "comboBox1")).SelectedItem = "Portuguese";
             App.Call(form, "OnSend", null, EventArgs.Empty);
-            Assert.Equal(Resources.SettingDeviceLanguaeDone, ((Label)App.Get(form, "statusLabel")).Text);
+            Assert.Equal(Resources.SettingDeviceLanguageDone, ((Label)App.Get(form, "statusLabel")).Text);
             // With no language chosen there is no section to send, and the send fails.
             ((ComboBox)App.Get(form, "comboBox1")).SelectedIndex = -1;
             App.Call(form, "OnSend", null, EventArgs.Empty);
-            Assert.Equal(Resources.SettingDeviceLanguaeFail, ((Label)App.Get(form, "statusLabel")).Text);
+            Assert.Equal(Resources.SettingDeviceLanguageFail, ((Label)App.Get(form, "statusLabel")).Text);
             form.Close();
         });
         IConfig portuguese = new IniConfigSource("language.def").Configs["Portuguese"];

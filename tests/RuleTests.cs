@@ -4,7 +4,8 @@ using PELMENIX;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: value conversions, the diagnostics text, event filters.
+/// The rules the screens and the device link rest on: value conversions, the diagnostics text,
+/// event filters.
 /// </summary>
 [Collection("App")]
 public class RuleTests

@@ -12,7 +12,7 @@ using PELMENIX.Properties;
 using Xunit;
 
 /// <summary>
-/// The jobs a user does with no module connected: templates, resets, the screens' field rules.
+/// What a user does with no module connected: templates, resets, the screens' field rules.
 /// </summary>
 [Collection("App")]
 public class ScreenTests

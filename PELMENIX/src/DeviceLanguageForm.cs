@@ -201,7 +201,7 @@ namespace PELMENIX
 			if(protocol != null)
 			{			
 				this.Cursor = Cursors.WaitCursor;
-				statusLabel.Text = PELMENIX.Properties.Resources.SettingDeviceLanguaeWait;
+				statusLabel.Text = PELMENIX.Properties.Resources.SettingDeviceLanguageWait;
 				// Repaints the status text before the blocking SetVars call.
 				Application.DoEvents();				
 				bool bSuccess = false;
@@ -234,7 +234,7 @@ namespace PELMENIX
 				{
 					this.Cursor = Cursors.Default;
 				}
-				statusLabel.Text = bSuccess ? PELMENIX.Properties.Resources.SettingDeviceLanguaeDone : PELMENIX.Properties.Resources.SettingDeviceLanguaeFail;
+				statusLabel.Text = bSuccess ? PELMENIX.Properties.Resources.SettingDeviceLanguageDone : PELMENIX.Properties.Resources.SettingDeviceLanguageFail;
 			}
 			else
 			{

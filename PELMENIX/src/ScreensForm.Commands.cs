@@ -123,8 +123,8 @@ namespace PELMENIX
         private void OnResetEvents(object sender, EventArgs e)
         {
             // The sender's Tag names the command of the list box to clear.
-            String screen = ((Control)sender).Tag.ToString();
-            FlagCheckedListBox c = (FlagCheckedListBox)GetInputControlByCommand(tabControlScreens, screen);
+            String cmd = ((Control)sender).Tag.ToString();
+            FlagCheckedListBox c = (FlagCheckedListBox)GetInputControlByCommand(tabControlScreens, cmd);
             c.EnumValue = PELMENIX_EVENT_BITS.Reset_All;
             errorProvider1.SetError(c, "");
         }

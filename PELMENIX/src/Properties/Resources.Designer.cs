@@ -217,21 +217,21 @@ namespace PELMENIX.Properties {
             }
         }
         
-        internal static string SettingDeviceLanguaeWait {
+        internal static string SettingDeviceLanguageWait {
             get {
-                return ResourceManager.GetString("SettingDeviceLanguaeWait", resourceCulture);
+                return ResourceManager.GetString("SettingDeviceLanguageWait", resourceCulture);
             }
         }
         
-        internal static string SettingDeviceLanguaeDone {
+        internal static string SettingDeviceLanguageDone {
             get {
-                return ResourceManager.GetString("SettingDeviceLanguaeDone", resourceCulture);
+                return ResourceManager.GetString("SettingDeviceLanguageDone", resourceCulture);
             }
         }
         
-        internal static string SettingDeviceLanguaeFail {
+        internal static string SettingDeviceLanguageFail {
             get {
-                return ResourceManager.GetString("SettingDeviceLanguaeFail", resourceCulture);
+                return ResourceManager.GetString("SettingDeviceLanguageFail", resourceCulture);
             }
         }
         
